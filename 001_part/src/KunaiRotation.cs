@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class KunaiRotation : MonoBehaviour
+{
+    public float xSpeed;
+    public float ySpeed;
+    public float zSpeed;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Speeds are degrees per second; scaling by deltaTime keeps the spin rate independent of
+        // frame rate.
+        transform.Rotate(xSpeed * Time.deltaTime, ySpeed *Time.deltaTime, zSpeed * Time.deltaTime);
+    }
+}

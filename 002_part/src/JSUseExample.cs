@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Test harness: the button asks any component on this object to run ConnectToPlaySertivce; the two
+/// handlers below only log the events sent back.
+/// </summary>
+[Serializable]
+public class JSUseExample : MonoBehaviour
+{
+    public virtual void OnGUI()
+    {
+        if (GUI.Button(new Rect(10, 70, 200, 70), "Connect")) gameObject.SendMessage("ConnectToPlaySertivce");
+    }
+
+    public virtual void PlayerConnectd()
+    {
+        Debug.Log((object) "Player Connected Event received");
+    }
+
+    public virtual void PlayerDisconected()
+    {
+        Debug.Log((object) "Player Disconected Event received");
+    }
+
+    public virtual void Main()
+    {
+    }
+}
