@@ -27,7 +27,7 @@ public class BuyModel : MonoBehaviour {
 			modelStateObj.SendMessage("BuyModel");
 		} else {
 			//Call the WarningScalesUp function on the CubesNoEnough windown warning gameObject
-			cubesWarning.SendMessage("ScaleUp");
+			cubesWarning.SendMessage("ShowHide", true);
 		}
 	}
 }

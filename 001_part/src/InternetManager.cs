@@ -7,12 +7,13 @@ public class InternetManager : MonoBehaviour {
 
 
 	/// <summary>
-	/// Starts a new check on every frame except in the SurvivalEasy scene, where the flag keeps its
-	/// last value.
+	/// Starts new checks of both sites on every frame except in the SurvivalEasy scene, where the
+	/// flags keep their last values.
 	/// </summary>
 	void Update(){
 		if(Application.loadedLevelName != "SurvivalEasy"){
 			StartCoroutine(CheckInternetConnection1());
+			StartCoroutine(CheckInternetConnection2());
 		}
 	}
 

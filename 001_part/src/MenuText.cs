@@ -31,13 +31,13 @@ public class MenuText : MonoBehaviour {
 		// language value or this throws.
 		language = PlayerPrefs.GetInt ("Language", 0);
 		string text = objText[language];
-		textMeshObj.SendMessage("SetText", text);
+		textMeshObj.SendMessage("SetNewBoundText", text);
 	}
 
 	public void CheckPlayerOptions() {
 		language = PlayerPrefs.GetInt ("Language", 0);
 		string text = objText [language];
-		textMeshObj.SendMessage ("SetText", text);
+		textMeshObj.SendMessage("SetNewBoundText", text);
 	}
 	
 }

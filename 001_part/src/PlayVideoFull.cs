@@ -24,11 +24,11 @@ public class PlayVideoFull : MonoBehaviour {
                 HeartsManager.currentHearts = HeartsManager.heartsCapacity;
                 PlayerPrefs.SetInt("HeartsAmount", HeartsManager.currentHearts);
                 PlayerPrefs.Save();
-                warningObj.SendMessage("ScaleDown");
+                warningObj.SendMessage("ShowHide", false);
             }
             else
             {
-                videoNotReadyWarning.SendMessage("ScaleUp");
+                videoNotReadyWarning.SendMessage("ShowHide", true);
             }
         }
         else if (InternetManager.isInternetAvailable2)
@@ -39,19 +39,19 @@ public class PlayVideoFull : MonoBehaviour {
                 HeartsManager.currentHearts = HeartsManager.heartsCapacity;
                 PlayerPrefs.SetInt("HeartsAmount", HeartsManager.currentHearts);
                 PlayerPrefs.Save();
-                warningObj.SendMessage("ScaleDown");
+                warningObj.SendMessage("ShowHide", false);
             }
             else
             {
-                warningObj.SendMessage("ScaleDown");
-                videoNotReadyWarning.SendMessage("ScaleUp");
+                warningObj.SendMessage("ShowHide", false);
+                videoNotReadyWarning.SendMessage("ShowHide", true);
             }
         }
         else
         {
             // With no connection, the hearts warning closes before the internet warning opens.
-            warningObj.SendMessage("ScaleDown");
-            internetWarning.SendMessage("ScaleUp");
+            warningObj.SendMessage("ShowHide", false);
+            internetWarning.SendMessage("ShowHide", true);
         }
     }
 

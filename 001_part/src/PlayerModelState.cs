@@ -63,7 +63,7 @@ public class PlayerModelState : MonoBehaviour {
 		PlayerPrefs.Save ();
 
 		//Activate Buyed window
-		buyedWarning.SendMessage ("ScaleUp");
+		buyedWarning.SendMessage("ShowHide", true);
 		
 		//Update current models state
 		updateStateObj.SendMessage ("UpdateModelsState");

@@ -50,7 +50,7 @@ public class RateButtonManager : MonoBehaviour {
 				objectToCall.SendMessage(actionClose);
 
 				//Activate checkInternetWarning
-				internetWarning.SendMessage("ScaleUp");
+				internetWarning.SendMessage("ShowHide", true);
 			}	
 		break;
 		

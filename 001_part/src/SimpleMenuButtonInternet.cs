@@ -24,7 +24,7 @@ public class SimpleMenuButtonInternet : MonoBehaviour
         }
         else
         {
-            internetWarning.SendMessage("ScaleUp");
+            internetWarning.SendMessage("ShowHide", true);
         }
     }
 }

@@ -32,7 +32,7 @@ public class SimpleMenuButtonSocial : MonoBehaviour
         }
         else
         {
-            internetWarning.SendMessage("ScaleUp");
+            internetWarning.SendMessage("ShowHide", true);
         }
     }
 }

@@ -31,7 +31,7 @@ public class WatchVideo : MonoBehaviour {
             }
             else
             {
-                videoNotReadyWarning.SendMessage("ScaleUp");
+                videoNotReadyWarning.SendMessage("ShowHide", true);
             }   
         }
         else if (InternetManager.isInternetAvailable2)
@@ -43,12 +43,12 @@ public class WatchVideo : MonoBehaviour {
             }
             else
             {
-                videoNotReadyWarning.SendMessage("ScaleUp");
+                videoNotReadyWarning.SendMessage("ShowHide", true);
             }
         }
         else
         {
-            internetWarning.SendMessage("ScaleUp");
+            internetWarning.SendMessage("ShowHide", true);
         }
     }
 

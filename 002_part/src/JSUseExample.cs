@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Test harness: the button asks any component on this object to run ConnectToPlaySertivce; the two
+/// Test harness: the button asks any component on this object to run ConnectPlayService; the two
 /// handlers below only log the events sent back.
 /// </summary>
 [Serializable]
@@ -10,7 +10,7 @@ public class JSUseExample : MonoBehaviour
 {
     public virtual void OnGUI()
     {
-        if (GUI.Button(new Rect(10, 70, 200, 70), "Connect")) gameObject.SendMessage("ConnectToPlaySertivce");
+        if (GUI.Button(new Rect(10, 70, 200, 70), "Connect")) gameObject.SendMessage("ConnectPlayService");
     }
 
     public virtual void PlayerConnectd()
