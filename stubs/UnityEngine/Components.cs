@@ -58,8 +58,8 @@ namespace UnityEngine
             set { m_material = value; }
         }
 
-        // A TextMesh is as wide as its longest line, one character size a character; other
-        // renderers are the box of their scale.
+        // A TextMesh is as wide as its longest line, one character size a character (spaces at a
+        // line's end draw nothing); other renderers are the box of their scale.
         public Bounds bounds
         {
             get
@@ -68,7 +68,7 @@ namespace UnityEngine
                 if (text == null) return Engine.Box(transform);
                 string[] lines = (text.text ?? "").Split('\n');
                 int longest = 0;
-                foreach (var line in lines) longest = Math.Max(longest, line.Length);
+                foreach (var line in lines) longest = Math.Max(longest, line.TrimEnd().Length);
                 Vector3 s = transform.lossyScale;
                 return new Bounds(transform.position, new Vector3(longest * text.characterSize * s.x, lines.Length * text.characterSize * s.y, 0));
             }

@@ -228,7 +228,7 @@ namespace UnityEngine
                 if (place != null) { copy.transform.position = place.Item1; copy.transform.rotation = place.Item2; }
                 foreach (var pair in map.ToArray())
                     if (pair.Key is Component from && !(from is Transform)) CopyFields(from, (Component)pair.Value, map);
-                foreach (var c in map.Values.OfType<Component>()) c.OnCloned();
+                foreach (var c in map.Values.OfType<Component>()) { Deserialize(c); c.OnCloned(); }
             }
             finally { suspended--; }
             if (suspended == 0) AwakenTree(copy);
@@ -266,6 +266,19 @@ namespace UnityEngine
                     if (f.IsNotSerialized || f.IsInitOnly) continue;
                     if (!f.IsPublic && t.Assembly != typeof(Object).Assembly && f.GetCustomAttribute<SerializeField>() == null) continue;
                     f.SetValue(to, Remap(f.GetValue(from), map));
+                }
+        }
+
+        // What Unity's serializer gives a scene's or a copy's fields: no null strings, arrays or lists.
+        static void Deserialize(Component c)
+        {
+            for (Type t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(c) != null) continue;
+                    if (f.FieldType == typeof(string)) f.SetValue(c, "");
+                    else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+                    else if (typeof(IList).IsAssignableFrom(f.FieldType) && f.FieldType.IsGenericType) f.SetValue(c, Activator.CreateInstance(f.FieldType));
                 }
         }
 
@@ -497,6 +510,8 @@ namespace UnityEngine
             suspended++;
             try { build(); }
             finally { suspended--; }
+            foreach (var go in objects.ToArray())
+                foreach (var mb in Behaviours(go)) if (!mb.awakened) Deserialize(mb);
             foreach (var go in objects.ToArray()) if (go && go.transform.parent == null) AwakenTree(go);
         }
     }
