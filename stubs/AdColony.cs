@@ -7,7 +7,7 @@ using UnityEngine;
 public static class AdColony
 {
     public static Action<bool> OnVideoFinished;
-    static readonly List<string> zones = new List<string>();
+    static List<string> zones = new List<string>();
 
     public static void Configure(string appVersion, string appId, string[] zoneIds)
     {
