@@ -22,7 +22,9 @@ public static partial class Scenes
         var buttons = Obj("Buttons", camera, 0, 0, 30);
         Button<SimpleCallAction>("ButtonPlay", buttons, 0, 2, b => { b.objectToCall = manager; b.actionName = "PlayGame"; });
         Button<SimpleCallAction>("ButtonQuit", buttons, 0, -2, b => { b.objectToCall = manager; b.actionName = "QuitGame"; });
-        Button<SimpleCallAction>("ButtonPause", camera, 8, 5, b => { b.objectToCall = manager; b.actionName = "PauseGame"; });
+        // In front of the camera, as the menu's buttons are, so a tap can reach it.
+        Button<SimpleCallAction>("ButtonPause", camera, 8, 5, b => { b.objectToCall = manager; b.actionName = "PauseGame"; })
+            .transform.localPosition = new Vector3(8, 5, 30);
 
         var player = Obj("Player", null, 0, 5, 0);
         player.Add<Renderer>();
