@@ -172,9 +172,10 @@ public static partial class Scenes
         for (int i = 0; i < 3; i++)
         {
             int model = i;
-            var state = Obj("ModelState" + i, garage);
-            state.Add<PlayerModelState>(p => { p.modelID = "Model" + model; p.defaultValue = model == 0 ? 1 : 0; p.modelValue = model; p.modelPrice = prices[model]; p.buyedWarning = buyedWindow; p.updateStateObj = updater; });
+            // The model's state sits in its option, so UpdateState's off-and-on reloads it after a purchase.
             options[i] = Obj("ModelOption" + i, garage, 0, 0, 0, active: i == 0);
+            var state = Obj("ModelState" + i, options[i]);
+            state.Add<PlayerModelState>(p => { p.modelID = "Model" + model; p.defaultValue = model == 0 ? 1 : 0; p.modelValue = model; p.modelPrice = prices[model]; p.buyedWarning = buyedWindow; p.updateStateObj = updater; });
             Box("Model" + i, options[i], 0, 2, 0).Add<GarageModelRotation>(g => g.rotationSpeed = 30);
             var lockLooks = Looks(options[i], "Locked", "Unlocked");
             options[i].Add<CheckLockUnlocked>(c => { c.modelStateObj = state; c.textsObj = lockLooks; });

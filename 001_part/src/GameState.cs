@@ -157,6 +157,7 @@ public class GameState : MonoBehaviour {
 		//Play stupid ad:/
 		Invoke("ShowAdVideo", 2.5f);
 		gameOver = true;
+		gameWin = true;
 	}
 
 	public void ShowAdVideo(){
