@@ -89,6 +89,12 @@ public static partial class Scenes
             c.myEvent.AddListener(() => about.SendMessage("ShowHide", true));
             c.myEvent.AddListener(() => background.SendMessage("SetBackground", true));
         });
+        Button<CallEvent>("ButtonCloseAbout", about, 0, -2, c =>
+        {
+            c.myEvent = new UnityEngine.Events.UnityEvent();
+            c.myEvent.AddListener(() => about.SendMessage("ShowHide", false));
+            c.myEvent.AddListener(() => background.SendMessage("SetBackground", false));
+        });
 
         // Hearts and cubes.
         var heartsLoading = Obj("HeartsLoading", main, 6, 5, 0);
