@@ -378,7 +378,12 @@ namespace UnityEngine
             return list;
         }
 
-        internal static Bounds Box(Transform t) { return new Bounds(t.position, Abs(t.lossyScale)); }
+        // The axis-aligned box around a unit cube of the transform's scale, turned with it.
+        internal static Bounds Box(Transform t)
+        {
+            Vector3 s = t.lossyScale; Quaternion r = t.rotation;
+            return new Bounds(t.position, Abs(r * new Vector3(s.x, 0, 0)) + Abs(r * new Vector3(0, s.y, 0)) + Abs(r * new Vector3(0, 0, s.z)));
+        }
         static Vector3 Abs(Vector3 v) { return new Vector3(Math.Abs(v.x), Math.Abs(v.y), Math.Abs(v.z)); }
 
         static bool Overlap(Bounds a, Bounds b)
