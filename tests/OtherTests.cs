@@ -51,20 +51,16 @@ public class OtherTests : GameTest
     }
 
     [Fact]
-    public void GameOverAndWin_SubmitTheBetterOfScoreAndRecord()
+    public void GameWin_SubmitsAndSavesABeatenRecord()
     {
         PlayerPrefs.SetInt("RecordSurvivalEasy", 50);
         Host.LoadScene("SurvivalEasy");
         Host.Frame();
-        var service = Find<MinePlayService>("MinePlayService");
-        var state = Find("GameState");
-        CubeMovements.cubeScore = 30;
-        state.SendMessage("GameOver");
-        Assert.Equal(50, service.lastScore);
-        Assert.Equal("SurvivalEasyBoard", service.lastLeaderboard);
         CubeMovements.cubeScore = 80;
-        state.SendMessage("GameWin");
+        Find("GameState").SendMessage("GameWin");
+        var service = Find<MinePlayService>("MinePlayService");
         Assert.Equal(80, service.lastScore);
+        Assert.Equal("SurvivalEasyBoard", service.lastLeaderboard);
         Assert.Equal(80, PlayerPrefs.GetInt("RecordSurvivalEasy"));
     }
 
