@@ -81,7 +81,7 @@ public class OtherTests : GameTest
     }
 
     static bool IsOpen(TipsAndRateManager r) { return r.rateWarning.GetComponent<CanvasWarning>().open; }
-    static void Answer(TipsAndRateManager r, string id) { r.rateWarning.transform.Find("ButtonRate" + id).SendMessage("Clicked"); }
+    static void Answer(TipsAndRateManager r, string id) { r.rateWarning.transform.Find("ButtonRate" + id).gameObject.SendMessage("Clicked"); }
 
     [Fact]
     public void RatePrompt_OpensOnEighthRound_LaterStartsCountAgain()
@@ -295,7 +295,7 @@ public class OtherTests : GameTest
         Host.LoadScene("SurvivalEasy");
         Host.Frame();
         var light = Find<Light>("Light");
-        light.SendMessage("StartBlackout"); // as a game event would
+        light.gameObject.SendMessage("StartBlackout"); // as a game event would
         float lowest = 1;
         for (int i = 0; i < 25; i++) { Host.Frame(); lowest = Math.Min(lowest, light.intensity); }
         Assert.True(lowest <= 0.1f);

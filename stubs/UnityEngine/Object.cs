@@ -124,7 +124,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, true, value, SendMessageOptions.RequireReceiver, false); }
         public void SendMessage(string methodName, SendMessageOptions options) { Engine.Send(this, methodName, false, null, options, false); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.Send(this, methodName, true, value, options, false); }
-        public void BroadcastMessage(string methodName) { Engine.Send(this, methodName, false, null, SendMessageOptions.RequireReceiver, true); }
         public void BroadcastMessage(string methodName, SendMessageOptions options) { Engine.Send(this, methodName, false, null, options, true); }
     }
 
@@ -139,9 +138,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : class { return go.GetComponent<T>(); }
         public Component GetComponent(Type type) { return go.GetComponent(type); }
-        public void SendMessage(string methodName) { go.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
-        public void BroadcastMessage(string methodName) { go.BroadcastMessage(methodName); }
 
         // Called on a fresh copy made by Instantiate, after its fields are copied.
         internal virtual void OnCloned() { }
