@@ -79,9 +79,9 @@ public static class Kit
     }
 
     // A window that grows in on ShowHide(true) and shrinks on ShowHide(false); it starts shrunk.
-    public static GameObject Window(string name, GameObject parent = null, float x = 0, float y = 0)
+    public static GameObject Window(string name, GameObject parent = null, float x = 0, float y = 0, float z = -1)
     {
-        var go = Obj(name, parent, x, y, -1).Scale(0.001f, 0.001f, 0.001f);
+        var go = Obj(name, parent, x, y, z).Scale(0.001f, 0.001f, 0.001f);
         go.Add<DynamicWarning>(w => w.smoothScale = 3);
         return go;
     }

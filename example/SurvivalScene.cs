@@ -29,6 +29,9 @@ public static partial class Scenes
         var limit = Obj("Limit", root, 0, 0, 0);
         limit.Add<Renderer>();
         limit.Add<FieldLimitColor>(f => f.platformObj = root);
+        // Unity's Ignore Raycast layer: the section's boxes don't catch the taps meant for buttons.
+        root.layer = 2;
+        foreach (Transform part in root.transform) part.gameObject.layer = 2;
         return Host.Prefab(root);
     }
 
@@ -49,7 +52,8 @@ public static partial class Scenes
         Obj("MinePlayService", null, 0, 0, 0, "MinePlayService").Add<MinePlayService>();
         var explosion = Host.Prefab(Obj("CubeExplosion"));
 
-        var camera = Obj("MainCamera", null, 0, 0, -12, "MainCamera");
+        // Above the tunnel's axis, where the pickups lie, and behind the player.
+        var camera = Obj("MainCamera", null, 0, 2, -12, "MainCamera");
         camera.Add<Camera>();
         camera.Add<CameraShake>();
         camera.Add<MenuCameraInput>();
@@ -64,7 +68,10 @@ public static partial class Scenes
         Obj("PlayerLight", player).Add<Light>().gameObject.Add<PlayerLight>();
         camera.Add<FollowTransformSelectAxis>(f => { f.targetTransform = player.transform; f.myAxis = FollowTransformSelectAxis.FollowAxis.axisZ; });
 
-        var hud = Obj("HUD", camera, 0, 0, 10);
+        // The HUD and the menus sit a tenth of their size just in front of the camera, nearer than
+        // anything in the tunnel, so a tap on their buttons reaches them.
+        var front = Obj("CameraFront", camera).Scale(0.1f, 0.1f, 0.1f);
+        var hud = Obj("HUD", front, 0, 0, 10);
         hud.Add<HideShowGUI>(h => h.hideOnGameOver = true);
         var lifeIcons = new GameObject[3];
         for (int i = 0; i < 3; i++)
@@ -87,8 +94,9 @@ public static partial class Scenes
         lifeHud.Add<GUITexture>();
         lifeHud.Add<LifeHUD>(l => { l.texturesGUI = Blanks(6); l.rappLargSchermo = 0.1f; l.rappAltLarg = 1; });
 
-        // The five on-screen buttons, read from touches.
-        var inputs = Obj("InputsGUI", hud);
+        // The five on-screen buttons, read from touches; a GUITexture is placed in viewport units
+        // by its position, so they stay at the origin.
+        var inputs = Obj("InputsGUI");
         inputs.Add<PlayerControl>();
         GUITexture Pad(string name, float x, float y)
         {
@@ -190,14 +198,14 @@ public static partial class Scenes
             numbers[i].Anim(0.5f, "IntroShrink");
         }
         intro.Add<LevelIntro>(l => { l.threeText = numbers[0]; l.twoText = numbers[1]; l.oneText = numbers[2]; l.goText = numbers[3]; l.gameStateObj = gameState; });
-        var instructions = Obj("Instructions", camera, 0, 0, 9);
+        var instructions = Obj("Instructions", front, 0, 0, 9);
         Button<SimpleCallAction>("ButtonCloseInstructions", instructions, 0, -3, b => { b.objectToCall = instructions; b.actionName = "CloseInstructions"; });
         instructions.Add<InstructionCheck>(c => c.introAnimator = intro);
 
-        var heartsWindow = Window("HeartsWarning", camera, 0, 0);
+        var heartsWindow = Window("HeartsWarning", front, 0, 0, 7);
         Button<CloseWarning>("ButtonCloseHearts", heartsWindow, 0, -3, c => c.warningObj = heartsWindow);
 
-        var pauseMenu = Obj("PauseMenu", camera, 0, 0, 8, active: false);
+        var pauseMenu = Obj("PauseMenu", front, 0, 0, 8, active: false);
         var pause = Button<PauseButton>("ButtonPause", hud, 8, 4, p => p.pauseGUIObj = pauseMenu);
         Button<ResumeButton>("ButtonResume", pauseMenu, 0, 2, r => r.pauseGUIObj = pauseMenu);
         Button<RestartButton>("ButtonRestart", pauseMenu, 0, 0, r =>
@@ -207,7 +215,7 @@ public static partial class Scenes
         });
         Button<MenuButton>("ButtonMenu", pauseMenu, 0, -2);
 
-        var gameOver = Obj("GameOverMenu", camera, 0, 0, 8).Scale(0, 0, 0);
+        var gameOver = Obj("GameOverMenu", front, 0, 0, 8).Scale(0, 0, 0);
         gameOver.Add<HideShowGUI>();
         var newRecord = Text("NewRecord", gameOver, 0, 4, 0, "New record!", false).gameObject;
         gameOver.Add<GameOverScoreManager>(g =>

@@ -17,6 +17,18 @@ public class RaceTests : GameTest
 
     static int Count(string name) { return Engine.objects.Count(g => g && g.name == name); }
 
+    // A tap whose finger lifts while the camera, where the tap's ray starts, is inside a tunnel
+    // section's Ending box (as wide as the tunnel, 1 deep).
+    static void TapInSectionBox(string button)
+    {
+        Vector2 p = ScreenPoint(Find(button).transform.position);
+        Host.SetTouches(Host.Touch(p, TouchPhase.Began));
+        do Host.Frame();
+        while (!Engine.objects.Any(g => g && g.name == "Ending" && System.Math.Abs(g.transform.position.z - Camera.main.transform.position.z) < 0.5f));
+        Host.SetTouches(Host.Touch(p, TouchPhase.Ended));
+        Host.Frame();
+    }
+
     static GameObject SpawnPickup(int index, Vector3 at)
     {
         var prefab = Find<PlatformSpawner>("PlatformSpawner").cubesPrefabs[index];
@@ -96,6 +108,7 @@ public class RaceTests : GameTest
         Assert.Equal(2, GameState.playerPosition);
         Assert.True(GameState.gameOver);
         Assert.False(GameState.gameWin);
+        Assert.Single(Log, line => line.Contains("PlayService: score")); // the time ends the race once
         TimedRace(-50);
         Assert.Equal(1, GameState.playerPosition);
         Assert.True(GameState.gameOver);
@@ -181,26 +194,28 @@ public class RaceTests : GameTest
     {
         StartRace();
         var player = Find("PlayerCube").transform;
-        Click("ButtonPause");
-        Assert.True(GameState.isPaused);
-        Assert.NotNull(Find("PauseMenu"));
-        float z = player.position.z;
-        Host.Run(1);
-        Assert.Equal(z, player.position.z, 2);
-        Assert.Null(Find("InputsGUI"));
-        Click("ButtonResume");
-        Assert.Equal(1f, Time.timeScale);
-        Assert.Null(Find("PauseMenu"));
-        Host.Run(0.5f);
-        Assert.True(player.position.z > z + 1);
-        Assert.NotNull(Find("InputsGUI"));
-        Click("ButtonPause");
-        Click("ButtonMenu");
-        Host.Frame();
+        for (int i = 0; i < 4; i++) // taps reach the buttons at any moment of the race
+        {
+            TapInSectionBox("ButtonPause");
+            Assert.True(GameState.isPaused, "pause tap " + i);
+            Assert.NotNull(Find("PauseMenu"));
+            float z = player.position.z;
+            Host.Run(1);
+            Assert.Equal(z, player.position.z, 0.01);
+            Assert.Null(Find("InputsGUI"));
+            TapObject("ButtonResume");
+            Assert.Equal(1f, Time.timeScale);
+            Assert.Null(Find("PauseMenu"));
+            Host.Run(1.5f);
+            Assert.True(player.position.z > z + 1);
+            Assert.NotNull(Find("InputsGUI"));
+        }
+        TapObject("ButtonPause");
+        TapObject("ButtonMenu");
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.Equal(1f, Time.timeScale);
         Assert.False(GameState.isPaused);
-        Assert.Equal(300, PlayerPrefs.GetInt("TotalCubes", -1));
+        Assert.Equal(GameState.totalCubes, PlayerPrefs.GetInt("TotalCubes", -1));
     }
 
     [Fact]
@@ -208,10 +223,9 @@ public class RaceTests : GameTest
     {
         StartRace();
         var oldState = Find("GameState");
-        Click("ButtonPause");
+        TapObject("ButtonPause");
         Assert.NotNull(Find("RestartText"));
-        Click("ButtonRestart");
-        Host.Frame();
+        TapObject("ButtonRestart");
         Assert.False(oldState);
         Assert.Equal("SurvivalEasy", Application.loadedLevelName);
         Assert.Equal(4, PlayerPrefs.GetInt("HeartsAmount", -1));
@@ -221,8 +235,7 @@ public class RaceTests : GameTest
         oldState = Find("GameState");
         oldState.SendMessage("GameOver");
         Host.Run(1);
-        Click("ButtonReplay");
-        Host.Frame();
+        TapObject("ButtonReplay");
         Assert.False(oldState);
         Assert.Equal(3, PlayerPrefs.GetInt("HeartsAmount", -1));
         Assert.False(GameState.gameOver);
@@ -235,21 +248,27 @@ public class RaceTests : GameTest
         PlayerPrefs.SetInt("HeartsAmount", 0);
         StartRace();
         var state = Find("GameState");
-        Click("ButtonPause");
+        TapObject("ButtonPause");
         Assert.Null(Find("RestartText"));
         Assert.NotNull(Find("NoHeartsText"));
-        Click("ButtonRestart");
-        Host.Frame();
+        TapObject("ButtonRestart");
         Assert.True(state);
         Assert.True(GameState.isPaused);
-        Click("ButtonResume");
+        TapObject("ButtonResume");
         state.SendMessage("GameOver");
         Host.Run(1);
-        Click("ButtonReplay");
+        TapObject("ButtonReplay");
         Host.Run(0.5f);
         Assert.True(state);
         Assert.Equal(0, PlayerPrefs.GetInt("HeartsAmount", -1));
         Assert.True(Find("HeartsWarning").transform.localScale.x > 0.9f);
+        TapObject("ButtonCloseHearts"); // the window shows in front of the camera
+        Host.Run(0.5f);
+        Assert.True(Find("HeartsWarning").transform.localScale.x < 0.01f);
+        TapObject("ButtonBuyHearts");
+        Assert.Equal(2, HeartsManager.currentHearts);
+        TapObject("ButtonMainMenu");
+        Assert.Equal("MainMenu", Application.loadedLevelName);
     }
 
     [Fact]

@@ -17,9 +17,8 @@ public class TimeEasy : MonoBehaviour{
 			currentPlayingTime -= Time.deltaTime;
 		}
 
-		// The time is clamped at zero, and TimesOver is sent again on every frame while it stays
-		// there.
-		if(currentPlayingTime <= 0){
+		// The time is clamped at zero, and TimesOver is sent once: it ends the play.
+		if(currentPlayingTime <= 0 && GameState.isPlaying){
 			currentPlayingTime = 0;
 			gameStateObj.SendMessage("TimesOver");
 		}

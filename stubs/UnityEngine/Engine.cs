@@ -415,12 +415,14 @@ namespace UnityEngine
             foreach (var mb in Behaviours(pair.Item2.gameObject)) if (pair.Item1) Call(mb, message, true, pair.Item1);
         }
 
+        // As Unity's default raycast, it skips the Ignore Raycast layer (2).
         internal static bool Raycast(Ray ray, out RaycastHit hit)
         {
             hit = new RaycastHit();
             float best = float.PositiveInfinity;
             foreach (var col in LiveColliders())
             {
+                if (col.gameObject.layer == 2) continue;
                 Bounds b = Box(col.transform);
                 float near = 0, far = float.PositiveInfinity;
                 bool miss = false;
