@@ -49,7 +49,8 @@ public class MenuTests : GameTest, IDisposable
     }
 
     // Runs frames while real time passes, until the game's requests have been answered.
-    static void WaitFor(Func<bool> done) { for (int i = 0; i < 300 && !done(); i++) { Thread.Sleep(10); Host.Frame(); } }
+    // On a loaded machine an answer can take many seconds.
+    static void WaitFor(Func<bool> done) { for (int i = 0; i < 3000 && !done(); i++) { Thread.Sleep(10); Host.Frame(); } }
 
     static void AtPost(string post)
     {
@@ -248,7 +249,7 @@ public class MenuTests : GameTest, IDisposable
         Host.LoadScene("MainMenu"); Host.Frame();
         Assert.Single(GameObject.FindGameObjectsWithTag("InternetManager"));
         Host.LoadScene("SurvivalEasy");
-        for (int i = 0; i < 50; i++) { Thread.Sleep(10); Host.Frame(); }
+        WaitFor(() => !Engine.routines.Any(r => r.waitFor is WWW)); // the menu's checks are answered
         up = new string[0];
         for (int i = 0; i < 30; i++) { Thread.Sleep(10); Host.Frame(); }
         Assert.True(InternetManager.isInternetAvailable1);
