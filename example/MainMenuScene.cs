@@ -60,7 +60,6 @@ public static partial class Scenes
 
         // Warnings: windows that fade (Open/Close) and windows that grow (ShowHide).
         var heartsWarning = Canvas("HeartsWarning", main);
-        heartsWarning.Add<DynamicWarning>();
         var cubesWarning = Canvas("CubesWarning", main);
         var updateWarning = Canvas("UpdateWarning", main);
         var rateWarning = Canvas("RateWarning", main);
@@ -188,8 +187,9 @@ public static partial class Scenes
             var selectLooks = Looks(options[i], "Select", "Selected");
             options[i].Add<SelectSelected>(s => { s.modelStateObj = state; s.selectObj = selectLooks; });
             options[i].Add<PlayerModelPriceText>(p => { p.modelStateObj = state; p.textObj = Text("Price", options[i], 0, -1, 0); });
-            Button<BuyModel>("ButtonBuy" + i, options[i], -3, -3, b => { b.modelStateObj = state; b.cubesWarning = noCubesWindow; });
-            Button<SelectModel>("ButtonSelect" + i, options[i], 3, -3, s => { s.modelStateObj = state; s.updateStateObj = updater; });
+            // Buy shows in the locked look, Select in the unlocked one.
+            Button<BuyModel>("ButtonBuy" + i, lockLooks[0], -3, -3, b => { b.modelStateObj = state; b.cubesWarning = noCubesWindow; });
+            Button<SelectModel>("ButtonSelect" + i, lockLooks[1], 3, -3, s => { s.modelStateObj = state; s.updateStateObj = updater; });
             showModels[i] = Box("ShowModel" + i, main, -8, 2, 0);
         }
         Obj("ShowModels", main).Add<ManageShowModel>(m => m.playerModels = showModels);
@@ -215,7 +215,7 @@ public static partial class Scenes
             int index = i;
             invert[i] = Button<SimpleCallAction>(i == 0 ? "ButtonInvertXOff" : "ButtonInvertXOn", settings, 0, 4, b => b.actionName = "OnSelectX").gameObject;
             invert[i].GetComponent<SimpleCallAction>().objectToCall = invert[i];
-            invert[i].Add<InvertXYTogglePref>(a => { a.isX = true; a.invertX = 1; a.indexX = index; a.togglesX = invert; });
+            invert[i].Add<InvertXYTogglePref>(a => { a.isX = true; a.invertX = index == 0 ? 1 : -1; a.indexX = index; a.togglesX = invert; });
         }
         var quality = Obj("GraphicsQuality", settings, 5, 2, 0);
         var qualityLooks = Looks(quality, "Low", "Medium", "High");

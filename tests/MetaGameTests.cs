@@ -93,11 +93,15 @@ public class MetaGameTests : GameTest
     public void Hearts_NoHearts_WarningAndVideoRefill()
     {
         PlayerPrefs.SetInt("HeartsAmount", 0);
+        PlayerPrefs.SetInt("VersionCode", 2);
+        for (int i = 0; i < 3; i++) { Menu(); Host.LoadScene("SurvivalEasy"); Host.Run(0.3f); } // old menus' warning checks end with them
         Menu();
         Click("ButtonPlay");
         Host.Run(0.5f);
         Assert.Equal("MainMenu", Application.loadedLevelName);
         Assert.True(Opened("HeartsWarning"));
+        Host.Run(1); // checked once a second, it blocks taps from then on
+        for (int i = 0; i < 10; i++) { Host.Run(0.1f); Assert.False(MenuCameraInput.canTouch); }
         Online(false, false);
         Click("ButtonHeartsVideo");
         Online(true, false);
@@ -107,11 +111,16 @@ public class MetaGameTests : GameTest
         Assert.True(Grown("InternetWarning"));
         Assert.True(Grown("VideoNotReadyWarning"));
         Assert.Equal(0, Hearts());
+        Click("ButtonPlay");
+        Host.Run(0.5f);
         Online(true, false);
         UnityAdsHelper.videoReady = true;
         Click("ButtonHeartsVideo");
         Assert.True(Logged("UnityAds: showing rewardedVideoZone"));
         Assert.Equal(5, Hearts());
+        Host.Run(1.1f);
+        Assert.Equal(0, Find<CanvasGroup>("HeartsWarning").alpha); // the warning closes and lets taps through
+        Assert.True(MenuCameraInput.canTouch);
         Click("ButtonPlay");
         Host.Frame();
         Assert.Equal("SurvivalEasy", Application.loadedLevelName);
@@ -213,6 +222,7 @@ public class MetaGameTests : GameTest
         Assert.Equal(300, Cubes());
         Assert.Equal(0, PlayerPrefs.GetInt("Model2"));
         Assert.True(Shows("ModelOption2", "Locked"));
+        Assert.Null(Find("ButtonSelect2")); // a locked model can't be selected
         Click("ButtonNextModel");
         Assert.True(Find("ModelOption0").activeSelf);
         Assert.Null(Find("ModelOption2"));
@@ -232,8 +242,10 @@ public class MetaGameTests : GameTest
         Host.Frame();
         Assert.Equal(1, AudioListener.volume);
         Click("ButtonInvertXOff");
+        Host.Frame();
         Assert.Equal(-1, PlayerPrefs.GetInt("InvertX"));
         Assert.NotNull(Find("ButtonInvertXOn"));
+        Assert.Null(Find("ButtonInvertXOff"));
     }
 
     [Fact] // Graphics quality wraps both ways, is saved, and scenery and glow follow it.

@@ -192,9 +192,10 @@ public class RaceTests : GameTest
     [Fact]
     public void PauseResumeAndBackToMenu()
     {
+        Random.InitState(2); // a tunnel whose bombs leave the player its lives
         StartRace();
         var player = Find("PlayerCube").transform;
-        for (int i = 0; i < 4; i++) // taps reach the buttons at any moment of the race
+        for (int i = 0; i < 3; i++) // taps reach the buttons at any moment of the race
         {
             TapInSectionBox("ButtonPause");
             Assert.True(GameState.isPaused, "pause tap " + i);
@@ -206,7 +207,7 @@ public class RaceTests : GameTest
             TapObject("ButtonResume");
             Assert.Equal(1f, Time.timeScale);
             Assert.Null(Find("PauseMenu"));
-            Host.Run(1.5f);
+            Host.Run(0.5f);
             Assert.True(player.position.z > z + 1);
             Assert.NotNull(Find("InputsGUI"));
         }

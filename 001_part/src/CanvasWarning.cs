@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Warning window: Open fades its CanvasGroup in to an alpha of exactly 1, Close out to exactly 0.
+/// Warning window: Open fades its CanvasGroup in to an alpha of exactly 1, Close out to exactly 0;
+/// ShowHide does either, as a growing window's ShowHide does.
 /// </summary>
 public class CanvasWarning : MonoBehaviour {
 
@@ -33,5 +34,9 @@ public class CanvasWarning : MonoBehaviour {
 
 	public void Close () {
 		open = false;
+	}
+
+	public void ShowHide (bool visible) {
+		open = visible;
 	}
 }

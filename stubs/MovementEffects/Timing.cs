@@ -1,5 +1,6 @@
 // Replacement for the MovementEffects "Timing" coroutine runner (not the original package): runs
-// IEnumerator<float> coroutines on the engine's frames from a hidden object kept across scenes.
+// IEnumerator<float> coroutines on the engine's frames from an object of the current scene, so
+// they end with that scene.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -22,9 +23,7 @@ namespace MovementEffects
         {
             if (!instance)
             {
-                GameObject runner = new GameObject("Timing Controller");
-                DontDestroyOnLoad(runner);
-                instance = runner.AddComponent<Timing>();
+                instance = new GameObject("Timing Controller").AddComponent<Timing>();
             }
             if (coroutine.MoveNext())
             {
