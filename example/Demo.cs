@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 // The fixed demo input of each scene, by the time since the scene loaded, and the state line.
@@ -42,7 +43,17 @@ public static class Demo
                 break;
             case "Floors":
                 if (At(time, 0.5f)) Kit.TapObject("ButtonPlay");
-                Host.SetAxis("Horizontal", (int)(time * 2) % 2 == 0 ? 1 : -1);
+                // Steers to the gap of the floor below the player (5 by 5 cubes, 5 wide) once the
+                // camera has come down near the player, so that the next floor is in view; until
+                // then, to a middle cube of that floor, to wait there.
+                Vector3 p = GameObject.Find("Player").transform.position;
+                GameObject floor = PlatformManager.instance.platformList.Where(f => f.transform.position.y < p.y).OrderBy(f => -f.transform.position.y).FirstOrDefault();
+                if (floor == null) break;
+                int gap = System.Array.FindIndex(floor.GetComponent<PlatformController>().cubes, c => !c);
+                int cube = Camera.main.transform.position.y <= p.y + 5 ? gap : gap == 12 ? 13 : 12;
+                Vector3 to = floor.transform.position + new Vector3((cube % 5 - 2) * 5, 0, (cube / 5 - 2) * 5) - p;
+                Host.SetAxis("Horizontal", System.Math.Max(-1, System.Math.Min(1, to.x)));
+                Host.SetAxis("Vertical", System.Math.Max(-1, System.Math.Min(1, to.z)));
                 break;
         }
         last = time;

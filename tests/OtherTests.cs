@@ -175,12 +175,20 @@ public class OtherTests : GameTest
         Assert.Same(loadings[1], material.mainTexture);
     }
 
-    // After Play, once the player has fallen through the first floor and the camera scrolls.
+    // Frames with the arrow axes of the example's demo: once the camera is near, to each gap.
+    static void Steer(Func<bool> done, float seconds)
+    {
+        for (float t = 1; t < seconds && !done(); t += Host.FrameStep) { Demo.Input("Floors", t); Host.Frame(); }
+        Host.SetAxis("Horizontal", 0);
+        Host.SetAxis("Vertical", 0);
+    }
+
+    // After Play, once the player has fallen through the first floor's gap and the camera scrolls.
     static void StartFloors()
     {
         Host.LoadScene("Floors");
         TapObject("ButtonPlay");
-        RunUntil(() => CameraController.instance.isCameraReady, 2);
+        Steer(() => CameraController.instance.isCameraReady, 3);
     }
 
     // Moves the player (and the camera, to keep it in view) onto the next floor, clear of pickups.
@@ -195,13 +203,22 @@ public class OtherTests : GameTest
     static Color CubeColor(GameObject floor) { return floor.GetComponent<PlatformController>().cubes.First(c => c).GetComponent<Renderer>().material.color; }
 
     [Fact]
-    public void Floors_ArrowsMovePlayer_PassedFloorCountsAndSpawns_CameraScrolls()
+    public void Floors_PlayerStandsOnFloor_ArrowsMoveIt_ThroughTheGapFloorCountsSpawnsCameraScrolls()
     {
+        UnityEngine.Random.InitState(1); // the first floor's gap is not under the player
         Host.LoadScene("Floors");
         TapObject("ButtonPlay");
+        var player = Find("Player").transform;
+        Host.Run(3);
+        Assert.Equal(1, player.position.y, 1);
+        Assert.Equal("Floor 0", Find<TextMesh>("FloorText").text);
+        Assert.Equal(-5, Camera.main.transform.position.y);
         Host.SetAxis("Horizontal", 1);
-        Host.Run(0.8f);
-        Assert.True(Find("Player").transform.position.x > 5);
+        Host.Run(0.1f);
+        Assert.InRange(player.position.x, 1.5f, 2.5f);
+        Assert.Equal(1, player.position.y, 1);
+        Steer(() => PlatformManager.instance.triggeredPlatformCount > 0, 3);
+        Host.Run(0.5f);
         Assert.Equal("Floor 1", Find<TextMesh>("FloorText").text);
         Assert.Equal(new Vector3(0, 1, 0), PlayerController.instance.respawnPoint);
         Assert.Equal(-120, PlatformManager.instance.platformList.Last().transform.position.y, 3);
@@ -210,16 +227,17 @@ public class OtherTests : GameTest
     }
 
     [Fact]
-    public void Floors_EveryTenthFloorGivesBonus()
+    public void Floors_SteeringToEachGap_ReachesTheTenthFloorBonus()
     {
         StartFloors();
-        for (int i = 2; i < 10; i++) PassFloor();
+        Steer(() => PlatformManager.instance.triggeredPlatformCount == 9, 60);
         Assert.Equal("", Find<TextMesh>("BonusText").text);
-        float before = ScoreManager.instance.currentScore;
-        PassFloor();
+        float before = 0;
+        Steer(() => { bool done = PlatformManager.instance.triggeredPlatformCount == 10; if (!done) before = ScoreManager.instance.currentScore; return done; }, 20);
         Assert.Equal("+100", Find<TextMesh>("BonusText").text);
         int points = PlatformManager.instance.platformPoint;
         Assert.InRange(ScoreManager.instance.currentScore - before, 100 + points, 101 + points);
+        Assert.Equal(2, LifeManager.instance.lifeCount);
     }
 
     [Fact]
@@ -259,6 +277,7 @@ public class OtherTests : GameTest
     {
         StartFloors();
         var lives = LifeManager.instance;
+        Host.SetAxis("Horizontal", 1); // off the floor's edge
         RunUntil(() => lives.lifeCount == 1, 5);
         Assert.False(lives.lifeIndicators[2].gameObject.activeSelf);
         Assert.Equal(PlayerController.instance.respawnPoint, Find("Player").transform.position);

@@ -94,7 +94,7 @@ namespace UnityEngine
 
     public class CharacterController : Collider
     {
-        public void Move(Vector3 motion) { transform.position += motion; }
+        public void Move(Vector3 motion) { Engine.Move(this, motion); }
     }
 
     public static class Physics

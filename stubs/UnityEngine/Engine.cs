@@ -392,15 +392,50 @@ namespace UnityEngine
             return aMin.x <= bMax.x && bMin.x <= aMax.x && aMin.y <= bMax.y && bMin.y <= aMax.y && aMin.z <= bMax.z && bMin.z <= aMax.z;
         }
 
+        // Each box's extent on one axis (0 x, 1 y, 2 z).
+        static float Min(Bounds b, int axis) { return axis == 0 ? b.min.x : axis == 1 ? b.min.y : b.min.z; }
+        static float Max(Bounds b, int axis) { return axis == 0 ? b.max.x : axis == 1 ? b.max.y : b.max.z; }
+
+        // Overlap with depth on every axis: boxes that only touch don't.
+        static bool Inside(Bounds a, Bounds b)
+        {
+            for (int axis = 0; axis < 3; axis++)
+                if (Min(a, axis) >= Max(b, axis) || Min(b, axis) >= Max(a, axis)) return false;
+            return true;
+        }
+
+        // A character controller's move, axis by axis: it stops a skin short of the boxes of
+        // enabled non-trigger colliders and slides along them. Its own object and children, and a
+        // box it is already inside, don't hold it.
+        internal static void Move(CharacterController mover, Vector3 motion)
+        {
+            const float skin = 0.01f;
+            var own = Subtree(mover.gameObject);
+            var blockers = LiveColliders().Where(c => !c.isTrigger && !own.Contains(c.gameObject)).Select(c => Box(c.transform)).ToList();
+            for (int axis = 0; axis < 3; axis++)
+            {
+                float d = axis == 0 ? motion.x : axis == 1 ? motion.y : motion.z;
+                Bounds from = Box(mover.transform);
+                foreach (Bounds b in blockers)
+                {
+                    Vector3 step = new Vector3(axis == 0 ? d : 0, axis == 1 ? d : 0, axis == 2 ? d : 0);
+                    if (d == 0 || Inside(from, b) || !Inside(new Bounds(from.center + step, from.size), b)) continue;
+                    d = d > 0 ? Math.Max(0, Min(b, axis) - Max(from, axis) - skin) : Math.Min(0, Max(b, axis) - Min(from, axis) + skin);
+                }
+                mover.transform.position += new Vector3(axis == 0 ? d : 0, axis == 1 ? d : 0, axis == 2 ? d : 0);
+            }
+        }
+
         static void StepTriggers()
         {
             var cols = LiveColliders();
+            var boxes = cols.Select(c => Box(c.transform)).ToList();
             var now = new HashSet<Tuple<Collider, Collider>>();
             for (int i = 0; i < cols.Count; i++)
                 for (int j = i + 1; j < cols.Count; j++)
                 {
                     Collider a = cols[i], b = cols[j];
-                    if ((a.isTrigger || b.isTrigger) && a.transform.root != b.transform.root && Overlap(Box(a.transform), Box(b.transform)))
+                    if ((a.isTrigger || b.isTrigger) && Overlap(boxes[i], boxes[j]) && a.transform.root != b.transform.root)
                         now.Add(Tuple.Create(a, b));
                 }
             foreach (var pair in now) if (!touching.Contains(pair)) Trigger("OnTriggerEnter", pair);
