@@ -392,15 +392,14 @@ namespace UnityEngine
             return aMin.x <= bMax.x && bMin.x <= aMax.x && aMin.y <= bMax.y && bMin.y <= aMax.y && aMin.z <= bMax.z && bMin.z <= aMax.z;
         }
 
-        // Each box's extent on one axis (0 x, 1 y, 2 z).
-        static float Min(Bounds b, int axis) { return axis == 0 ? b.min.x : axis == 1 ? b.min.y : b.min.z; }
-        static float Max(Bounds b, int axis) { return axis == 0 ? b.max.x : axis == 1 ? b.max.y : b.max.z; }
+        // A vector's component on one axis (0 x, 1 y, 2 z).
+        static float Axis(Vector3 v, int axis) { return axis == 0 ? v.x : axis == 1 ? v.y : v.z; }
 
         // Overlap with depth on every axis: boxes that only touch don't.
         static bool Inside(Bounds a, Bounds b)
         {
             for (int axis = 0; axis < 3; axis++)
-                if (Min(a, axis) >= Max(b, axis) || Min(b, axis) >= Max(a, axis)) return false;
+                if (Axis(a.min, axis) >= Axis(b.max, axis) || Axis(b.min, axis) >= Axis(a.max, axis)) return false;
             return true;
         }
 
@@ -414,13 +413,13 @@ namespace UnityEngine
             var blockers = LiveColliders().Where(c => !c.isTrigger && !own.Contains(c.gameObject)).Select(c => Box(c.transform)).ToList();
             for (int axis = 0; axis < 3; axis++)
             {
-                float d = axis == 0 ? motion.x : axis == 1 ? motion.y : motion.z;
+                float d = Axis(motion, axis);
                 Bounds from = Box(mover.transform);
                 foreach (Bounds b in blockers)
                 {
                     Vector3 step = new Vector3(axis == 0 ? d : 0, axis == 1 ? d : 0, axis == 2 ? d : 0);
                     if (d == 0 || Inside(from, b) || !Inside(new Bounds(from.center + step, from.size), b)) continue;
-                    d = d > 0 ? Math.Max(0, Min(b, axis) - Max(from, axis) - skin) : Math.Min(0, Max(b, axis) - Min(from, axis) + skin);
+                    d = d > 0 ? Math.Max(0, Axis(b.min, axis) - Axis(from.max, axis) - skin) : Math.Min(0, Axis(b.max, axis) - Axis(from.min, axis) + skin);
                 }
                 mover.transform.position += new Vector3(axis == 0 ? d : 0, axis == 1 ? d : 0, axis == 2 ? d : 0);
             }
@@ -463,10 +462,7 @@ namespace UnityEngine
                 bool miss = false;
                 for (int axis = 0; axis < 3 && !miss; axis++)
                 {
-                    float o = axis == 0 ? ray.origin.x : axis == 1 ? ray.origin.y : ray.origin.z;
-                    float d = axis == 0 ? ray.direction.x : axis == 1 ? ray.direction.y : ray.direction.z;
-                    float min = axis == 0 ? b.min.x : axis == 1 ? b.min.y : b.min.z;
-                    float max = axis == 0 ? b.max.x : axis == 1 ? b.max.y : b.max.z;
+                    float o = Axis(ray.origin, axis), d = Axis(ray.direction, axis), min = Axis(b.min, axis), max = Axis(b.max, axis);
                     if (Math.Abs(d) < 1e-8f) { miss = o < min || o > max; continue; }
                     float t1 = (min - o) / d, t2 = (max - o) / d;
                     near = Math.Max(near, Math.Min(t1, t2));
