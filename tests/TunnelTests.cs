@@ -134,7 +134,7 @@ public class TunnelTests : GameTest
         Assert.InRange(cube.transform.position.x, x - 0.3f, x + 0.3f);
     }
 
-    [Fact] // The centre joystick steers from touches in the screen's middle only, up to the edge.
+    [Fact] // The centre joystick steers from touches in the screen's middle only, by the offset over its radius, up to the edge.
     public void CentreTouchSteersTheCube()
     {
         GameObject cube = null;
@@ -145,6 +145,8 @@ public class TunnelTests : GameTest
         Assert.Equal(0f, cube.transform.position.x);
         Host.SetTouches(T(1010, 540, TouchPhase.Began));
         Host.Run(1);
+        Assert.InRange(cube.transform.position.x, 4f, 6f); // 50 pixels of 100 at control speed 10
+        Host.Run(3);
         Assert.Equal(14.6f, cube.transform.position.x, 3);
         Host.SetTouches(T(910, 540, TouchPhase.Ended));
         Host.Frame();

@@ -128,10 +128,9 @@ public class CubeMovementsCenter : MonoBehaviour
 				// The same clamp runs once per touch. Any touch ending resets the joystick, but
 				// only once a position was taken.
 				position = GetRadius(origin, position, 100.0f);
-				// The vector is the offset in pixels, up to 100 each way, and is used directly as
-				// input. For example, 60 pixels right with controlSpeed 10 gives 600 units per
-				// second sideways.
-				VJRvector = GetControls(position, origin);
+				// The vector is the offset in pixels over the 100-pixel radius, so -1..1 each way.
+				// For example, 60 pixels right with controlSpeed 10 gives 6 units per second sideways.
+				VJRvector = GetControls(position, origin) / 100.0f;
 				if(gotPosition && (touch.phase == TouchPhase.Ended))
 				{
 					ResetJoystick();
