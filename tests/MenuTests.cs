@@ -76,6 +76,19 @@ public class MenuTests : GameTest, IDisposable
         string[] lines = Find<TextMesh>("Tip").text.Split('\n');
         Assert.True(lines.Length > 1 && lines.All(line => line.TrimEnd().Length * 0.5f <= 12), string.Join("|", lines));
         Assert.Equal("Toca las flechas para cambiar las opciones", string.Join(" ", lines.Select(line => line.Trim())));
+        // A word wider than the box stays alone on its line.
+        Assert.True(Task.Run(() => Find("Tip").SendMessage("SetNewBoundText", "Konfigurationseinstellungen ändern")).Wait(10000));
+        Assert.Equal(new[] { "Konfigurationseinstellungen", "ändern" }, Find<TextMesh>("Tip").text.Split('\n').Select(line => line.Trim()));
+        // An ID inside a longer one above it still reads its own line, in a TextMesh and in a UI Text.
+        System.IO.File.WriteAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", "Goals.txt"), "#GOAL\nGoal\nMeta\nMeta\n#GO\nGo\nVai\nVamos\n");
+        var label = Kit.Text("GoLabel");
+        label.gameObject.Add<SetText>(s => { s.textID = "#GO"; s.textPath = "Goals"; });
+        var uiLabel = Kit.Obj("GoTitle");
+        uiLabel.Add<Text>();
+        uiLabel.Add<SetTextText>(s => { s.textID = "#GO"; s.textPath = "Goals"; });
+        Host.Frame();
+        Assert.Equal("Vamos", label.text);
+        Assert.Equal("Vamos", uiLabel.GetComponent<Text>().text);
     }
 
     [Fact] // Job 13: the saved language is shown at start; the picker wraps from the first language to the last and relabels.

@@ -64,10 +64,12 @@ public class DynamicTextSize : MonoBehaviour
 
             // Width is measured on the rendered mesh, so the word must be applied to the text
             // before checking.
-            if (gameObject.GetComponent<Renderer>().bounds.size.x > boxBounds.GetComponent<Renderer>().bounds.size.x)
+            if (gameObject.GetComponent<Renderer>().bounds.size.x > boxBounds.GetComponent<Renderer>().bounds.size.x
+                && lastText.Length > 0 && !lastText.EndsWith("\n"))
             {
-                // When the word overflows, it moves to a new line: the pointer rewinds by its
-                // length, so "ab cd" gives "ab \n" and then "cd" is read again.
+                // When the word overflows after others on its line, it moves to a new line: the
+                // pointer rewinds by its length, so "ab cd" gives "ab \n" and then "cd" is read
+                // again. A word too wide even alone on its line stays there.
                 currentText = lastText;
                 currentText += '\n';
                 textPointer -= textCounter;

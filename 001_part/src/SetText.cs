@@ -77,6 +77,8 @@ public class SetText : MonoBehaviour
                 {
                     textToSet.text = lines[pos];
                 }
+                // Back to the ID line, so pos keeps counting lines for later matches.
+                pos -= language + 1;
             }
 
             ++pos;

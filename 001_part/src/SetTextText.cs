@@ -78,6 +78,8 @@ public class SetTextText : MonoBehaviour
                 {
                     textToSet.text = lines[pos];
                 }
+                // Back to the ID line, so pos keeps counting lines for later matches.
+                pos -= language + 1;
             }
 
             ++pos;
