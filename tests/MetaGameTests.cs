@@ -45,6 +45,9 @@ public class MetaGameTests : GameTest
         Menu();
         Assert.Equal("3/5", Txt("HeartsCounter"));
         Assert.StartsWith("03:5", Txt("HeartsTime"));
+        Later(4.1); // the minute left over counts toward the next heart
+        Menu();
+        Assert.Equal("4/5", Txt("HeartsCounter"));
         PlayerPrefs.SetInt("HeartsAmount", 1);
         PlayerPrefs.SetInt("HeartsBoost", 1);
         Away(6);
@@ -156,7 +159,7 @@ public class MetaGameTests : GameTest
         Assert.Equal(300, Cubes());
     }
 
-    [Fact] // The site and the social page pay once each; the links open every time.
+    [Fact] // The site and the social page pay once each, whichever check answered; the links open every time.
     public void OnceOnlyRewards_SiteAndSocial()
     {
         Menu();
@@ -164,11 +167,13 @@ public class MetaGameTests : GameTest
         Click("ButtonVisitSite");
         Assert.Equal(500, Cubes());
         Assert.Equal(2, Log.Count(l => l.Contains("OpenURL https://site.example")));
+        Online(false, true);
+        Click("ButtonSocialCoins");
+        Click("ButtonSocialCoins");
         Online(true, false);
         Click("ButtonSocialCoins");
-        Click("ButtonSocialCoins");
         Assert.Equal(600, Cubes());
-        Assert.Equal(2, Log.Count(l => l.Contains("OpenURL https://social.example/page")));
+        Assert.Equal(3, Log.Count(l => l.Contains("OpenURL https://social.example/page")));
     }
 
     [Fact] // A new version opens the update window and adds its bonus once.

@@ -38,9 +38,9 @@ public class FreeCoinsAdsManager : MonoBehaviour {
 			}
 			Application.OpenURL(currentSocialURL);
 		}else if(InternetManager.isInternetAvailable2){ // if the player don't have conection but in next tries he are going to have
-			// This path pays without recording the key, so it can pay again while this branch is
-			// taken.
+			// This path records the same key, so each ID pays once here too.
 			if(PlayerPrefs.GetInt(socialID,0) == 0){
+				PlayerPrefs.SetInt(socialID,1);
 				MineGameDataManager.AddCredits(socialReward);
 			}
 			Application.OpenURL(currentSocialURL); // open the social link

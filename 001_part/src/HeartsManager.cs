@@ -87,8 +87,9 @@ public class HeartsManager : MonoBehaviour {
 			Debug.Log("tankCapacity-currentFuel: " + (heartsCapacity - currentHearts));
 
 			Debug.Log("difference: " + difference);
-			// Each full interval adds one heart and saves the refill time as now. The leftover
-			// only feeds the countdown below.
+			// Each full interval adds one heart and saves the refill time as now. While hearts are
+			// still short, the leftover moves it back below, so the next heart comes when the
+			// countdown ends.
 			while(currentHearts < heartsCapacity && difference > currentHeartsLoadingDuration){
 				Debug.Log("Aumenta la benza di una tacca!");
 				difference = difference.Subtract(currentHeartsLoadingDuration);
@@ -108,6 +109,7 @@ public class HeartsManager : MonoBehaviour {
 				// A 5:00 interval with 1:20 left over sends 220 seconds. Only the minutes and
 				// seconds fields are summed.
 				float subtractMinutes = (float)((tempDifference.Minutes*60) + tempDifference.Seconds);
+				PlayerPrefs.SetString("SystemDateHeartsString", currentDate.Subtract(difference).ToBinary().ToString());
 				heartsLoading.SendMessage("HeartsLoadTime", subtractMinutes);
 			}else{
 				heartsLoading.SetActive(false);
