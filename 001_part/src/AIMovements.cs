@@ -181,7 +181,7 @@ public class AIMovements : MonoBehaviour {
 				}
 			} else if (currentFallDownSpeed < teoricFallDownSpeed) {
 				currentFallDownSpeed += Time.deltaTime * 1.0f;
-				currentMoveSpeed += Time.deltaTime * 1.0f;
+				currentMoveSpeed = Mathf.Min(currentMoveSpeed + Time.deltaTime * 1.0f, teoricalMoveSpeed);
 			} else {
 				currentFallDownSpeed = teoricFallDownSpeed;
 				currentMoveSpeed = teoricalMoveSpeed;

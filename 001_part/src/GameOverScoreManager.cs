@@ -34,7 +34,7 @@ public class GameOverScoreManager : MonoBehaviour
         playerScore.text = CubeMovements.cubeScore.ToString();
 
         //Se ho fatto un record
-        if (CubeMovements.cubeScore == PlayerPrefs.GetInt(recordID, 0))
+        if (CubeMovements.cubeScore > GameState.levelRecord)
         {
             newRecordObj.SetActive(true);
         }

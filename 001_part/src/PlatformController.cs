@@ -35,7 +35,7 @@ public class PlatformController : MonoBehaviour
 
 	void DestroyRandomCube ()
 	{
-		Destroy (cubes [Random.Range (0, cubes.Length - 1)]);
+		Destroy (cubes [Random.Range (0, cubes.Length)]);
 	}
 	
 	void SetPlatformColor ()

@@ -11,7 +11,7 @@ public class SendEmail : MonoBehaviour {
     public void SendSupportEmail ()
     {
         // Opens the device mail app with the subject filled in and an empty body.
-        var mail = "mailto:" + supportEmail + "?subject=" + supportDescription + "&body=";
+        var mail = "mailto:" + supportEmail + "?subject=" + System.Uri.EscapeDataString(supportDescription) + "&body=";
         Application.OpenURL(mail);
     }
 }

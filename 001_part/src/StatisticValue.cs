@@ -17,7 +17,7 @@ public class StatisticValue : MonoBehaviour {
 		Invoke("UpdateValue", 1);
 	}
 
-	void OnEnabled(){
+	void OnEnable(){
 		Invoke("UpdateValue", 1);
 	}
 

@@ -12,7 +12,7 @@ public class ExitAndRestart : MonoBehaviour
 		// Escape is checked first and wins when both keys are held.
 		if(Input.GetKey(KeyCode.Escape)){
 			Application.Quit();
-		}else if(Input.GetKey(KeyCode.Menu)){
+		}else if(Input.GetKeyDown(KeyCode.Menu)){
 			Application.LoadLevel(Application.loadedLevel);
 		}
 	}

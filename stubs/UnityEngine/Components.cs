@@ -216,6 +216,7 @@ namespace UnityEngine
 
         public static Vector3 acceleration { get; internal set; }
         public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !lastKeys.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return lastKeys.Contains(key) && !keys.Contains(key); }
         public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0; }
         public static int touchCount { get { return current.Length; } }
