@@ -413,15 +413,15 @@ namespace UnityEngine
             var blockers = LiveColliders().Where(c => !c.isTrigger && !own.Contains(c.gameObject)).Select(c => Box(c.transform)).ToList();
             for (int axis = 0; axis < 3; axis++)
             {
+                Vector3 Along(float v) { return new Vector3(axis == 0 ? v : 0, axis == 1 ? v : 0, axis == 2 ? v : 0); }
                 float d = Axis(motion, axis);
                 Bounds from = Box(mover.transform);
                 foreach (Bounds b in blockers)
                 {
-                    Vector3 step = new Vector3(axis == 0 ? d : 0, axis == 1 ? d : 0, axis == 2 ? d : 0);
-                    if (d == 0 || Inside(from, b) || !Inside(new Bounds(from.center + step, from.size), b)) continue;
+                    if (d == 0 || Inside(from, b) || !Inside(new Bounds(from.center + Along(d), from.size), b)) continue;
                     d = d > 0 ? Math.Max(0, Axis(b.min, axis) - Axis(from.max, axis) - skin) : Math.Min(0, Axis(b.max, axis) - Axis(from.min, axis) + skin);
                 }
-                mover.transform.position += new Vector3(axis == 0 ? d : 0, axis == 1 ? d : 0, axis == 2 ? d : 0);
+                mover.transform.position += Along(d);
             }
         }
 
