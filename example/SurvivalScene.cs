@@ -183,7 +183,7 @@ public static partial class Scenes
         light.Add<BlackoutMode>(b => { b.lightIntensitySpeed = 5; b.blackoutTime = 3; });
         var strobe = Obj("Strobe");
         strobe.Add<Light>();
-        strobe.Add<t>(s => { s.lightIntensitySpeed = 5; s.blackoutTime = 3; });
+        strobe.Add<BlackoutLight>(s => { s.lightIntensitySpeed = 5; s.blackoutTime = 3; });
         var bars = new GameObject[8];
         for (int i = 0; i < 8; i++) bars[i] = Obj("Bar" + i, hud, -4 + i, -5, 0);
         hud.Add<MineSpectrum>(m => { m.visualObj = bars; m.originalScale = new Vector3[8]; });

@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine;
 
 [Serializable]
-public class t : MonoBehaviour
+public class BlackoutLight : MonoBehaviour
 {
     public float lightIntensitySpeed;
 
@@ -21,7 +21,7 @@ public class t : MonoBehaviour
 
     public float blackoutTimeLimit;
 
-    public t()
+    public BlackoutLight()
     {
         blackoutFlashLimit = 10;
         lowingLight = true;
