@@ -212,13 +212,13 @@ public class CubeMovementsCenter : MonoBehaviour
 	/// </summary>
 	Vector2 GetRadius (Vector2 midPoint, Vector2 endPoint, float maxDistance)
 	{
-		Vector2 newVecto = endPoint;
+		Vector2 newVector = endPoint;
 		if(Vector2.Distance(midPoint, endPoint) > maxDistance){
-			newVecto = endPoint - midPoint;
-			newVecto.Normalize();
-			return( (newVecto * maxDistance) + midPoint);
+			newVector = endPoint - midPoint;
+			newVector.Normalize();
+			return( (newVector * maxDistance) + midPoint);
 		}
-		return(newVecto);
+		return(newVector);
 	}
 	
 	/// <summary>

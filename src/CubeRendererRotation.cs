@@ -14,41 +14,41 @@ public class CubeRendererRotation : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        Vector3 newCubeRenotation = transform.localEulerAngles;
+        Vector3 newCubeRotation = transform.localEulerAngles;
 
         if (MyInputManager.MyInputHorizontal > 0.0f)
         {
             // Yaw follows horizontal input directly, e.g. 0.5 gives 20 degrees and -1 gives -40.
-            newCubeRenotation.y = 40.0f * MyInputManager.MyInputHorizontal;
-            transform.localEulerAngles = newCubeRenotation;
+            newCubeRotation.y = 40.0f * MyInputManager.MyInputHorizontal;
+            transform.localEulerAngles = newCubeRotation;
         }
         else if (MyInputManager.MyInputHorizontal < 0.0f)
         {
-            newCubeRenotation.y = 40.0f * MyInputManager.MyInputHorizontal;
-            transform.localEulerAngles = newCubeRenotation;
+            newCubeRotation.y = 40.0f * MyInputManager.MyInputHorizontal;
+            transform.localEulerAngles = newCubeRotation;
         }
         else
         {
             // With no input the yaw snaps straight back to 0, with no easing.
-            newCubeRenotation.y = 0.0f;
-            transform.localEulerAngles = newCubeRenotation;
+            newCubeRotation.y = 0.0f;
+            transform.localEulerAngles = newCubeRotation;
         }
 
         if (MyInputManager.MyInputVertical > 0.0f)
         {
             // Pitch is inverted, so positive vertical input tilts to a negative x angle.
-            newCubeRenotation.x = -40.0f * MyInputManager.MyInputVertical;
-            transform.localEulerAngles = newCubeRenotation;
+            newCubeRotation.x = -40.0f * MyInputManager.MyInputVertical;
+            transform.localEulerAngles = newCubeRotation;
         }
         else if (MyInputManager.MyInputVertical < 0.0f)
         {
-            newCubeRenotation.x = -40.0f * MyInputManager.MyInputVertical;
-            transform.localEulerAngles = newCubeRenotation;
+            newCubeRotation.x = -40.0f * MyInputManager.MyInputVertical;
+            transform.localEulerAngles = newCubeRotation;
         }
         else
         {
-            newCubeRenotation.x = 0.0f;
-            transform.localEulerAngles = newCubeRenotation;
+            newCubeRotation.x = 0.0f;
+            transform.localEulerAngles = newCubeRotation;
         }
     }
 }

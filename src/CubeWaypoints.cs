@@ -52,7 +52,7 @@ public class CubeWaypoints : MonoBehaviour {
     {
         // Integer Random.Range excludes the max, so any index 0..Length-1 can be picked, including
         // the waypoint just reached.
-        int randomeTarget = Random.Range(0, waypoints.Length);
-        target = waypoints[randomeTarget];
+        int randomTarget = Random.Range(0, waypoints.Length);
+        target = waypoints[randomTarget];
     }
 }

@@ -68,11 +68,11 @@ public class GUIMainMenuLanguageButtonIntro : MonoBehaviour
             altezza);
 
         // A language counts as chosen only when a touch ends over the button.
-        foreach (Touch ua in Input.touches)
+        foreach (Touch touch in Input.touches)
         {
-            if (GetComponent<GUITexture>().HitTest(ua.position) && ua.phase != TouchPhase.Ended)
+            if (GetComponent<GUITexture>().HitTest(touch.position) && touch.phase != TouchPhase.Ended)
                 continue;
-            if (GetComponent<GUITexture>().HitTest(ua.position) && ua.phase == TouchPhase.Ended)
+            if (GetComponent<GUITexture>().HitTest(touch.position) && touch.phase == TouchPhase.Ended)
             {
                 PlayerPrefs.SetInt("Language", languageID);
                 introManagerObj.SendMessage("LanguageSelected");

@@ -206,15 +206,15 @@ public class PlatformSpawner : MonoBehaviour {
 			}
 
 			//Get the spawn position for prop (Inside the Cylinder)
-			float radius = Random.Range(-14f,14f); 
+			float xPos = Random.Range(-14f,14f); 
 			// x and y are each in -14 to 14, so props sit within a square around the tunnel axis.
-			float height = Random.Range(-14f,14f);
+			float yPos = Random.Range(-14f,14f);
 			// Props land 20 to 120 units behind the newest platform position, among platforms
 			// already placed.
-			float x_pos = Random.Range(platformPos.z-120,platformPos.z-20);
+			float zPos = Random.Range(platformPos.z-120,platformPos.z-20);
 			
 			//Instantiate the Prop
-			Instantiate(propsPrefabs [propIndex], new Vector3(radius, height, x_pos), Quaternion.identity);
+			Instantiate(propsPrefabs [propIndex], new Vector3(xPos, yPos, zPos), Quaternion.identity);
 			
 		}
 	}
