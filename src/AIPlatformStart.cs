@@ -19,13 +19,13 @@ public class AIPlatformStart : MonoBehaviour {
 	void OnTriggerEnter(Collider hit) { // if the element that are colliding with the platform at this moment are a enemy
 		// Entering or leaving the trigger gives an enemy a new random target; enemyTargets must
 		// not be empty, since the int Range excludes its maximum and index 0 would fail.
-		if(hit.GetComponent<Collider>().gameObject.tag == "Enemy"){
-			hit.GetComponent<Collider>().gameObject.SendMessage("SetTarget",enemyTargets[Random.Range(0,enemyTargets.Length)]); // change to a random target
+		if(hit.gameObject.tag == "Enemy"){
+			hit.gameObject.SendMessage("SetTarget",enemyTargets[Random.Range(0,enemyTargets.Length)]); // change to a random target
 		}
 	}
 	void OnTriggerExit(Collider hit) { // if the enemy left the platform after come thought it
-		if(hit.GetComponent<Collider>().gameObject.tag == "Enemy"){
-			hit.GetComponent<Collider>().gameObject.SendMessage("SetTarget",enemyTargets[Random.Range(0,enemyTargets.Length)]); // change to a random target
+		if(hit.gameObject.tag == "Enemy"){
+			hit.gameObject.SendMessage("SetTarget",enemyTargets[Random.Range(0,enemyTargets.Length)]); // change to a random target
 		}
 	}
 }

@@ -161,7 +161,7 @@ public class GameState : MonoBehaviour {
 	}
 
 	public void ShowAdVideo(){
-		GameObject tempObj = (GameObject)Instantiate(
+		Instantiate(
 			checkRemoveAds,
 			Vector3.zero,
 			Quaternion.identity

@@ -108,7 +108,7 @@ public class HeartsManager : MonoBehaviour {
 				tempDifference = tempDifference.Subtract(difference);
 				// A 5:00 interval with 1:20 left over sends 220 seconds. Only the minutes and
 				// seconds fields are summed.
-				float remainingSeconds = (float)((tempDifference.Minutes*60) + tempDifference.Seconds);
+				float remainingSeconds = (tempDifference.Minutes*60) + tempDifference.Seconds;
 				PlayerPrefs.SetString("SystemDateHeartsString", currentDate.Subtract(difference).ToBinary().ToString());
 				heartsLoading.SendMessage("HeartsLoadTime", remainingSeconds);
 			}else{

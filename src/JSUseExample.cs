@@ -15,12 +15,12 @@ public class JSUseExample : MonoBehaviour
 
     public virtual void PlayerConnectd()
     {
-        Debug.Log((object) "Player Connected Event received");
+        Debug.Log("Player Connected Event received");
     }
 
     public virtual void PlayerDisconected()
     {
-        Debug.Log((object) "Player Disconected Event received");
+        Debug.Log("Player Disconected Event received");
     }
 
     public virtual void Main()

@@ -68,7 +68,7 @@ public class MyInputsManager : MonoBehaviour {
 			//If the Touch already positionated in the button
 			if (!speedTouched){
 				//Checkout if the Touch did hit the Button
-				if (moveSpeed.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (moveSpeed.HitTest(touch.position)){
 					//The touch hit the button
 					
 					//Save the touch index
@@ -82,7 +82,7 @@ public class MyInputsManager : MonoBehaviour {
 				}
 			}else if(index == speedTouchIndex){
 				// Check if the touch is released
-				if (!moveSpeed.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (!moveSpeed.HitTest(touch.position)){
 					//We released the button
 					
 					//So, let's reset all the variables to execute others input
@@ -112,7 +112,7 @@ public class MyInputsManager : MonoBehaviour {
 			//If the Touch already positionated in the button
 			if (!upTouched){
 				//Checkout if the Touch did hit the Button
-				if (moveUp.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (moveUp.HitTest(touch.position)){
 					//The touch hit the button
 				
 					//Save the touch index
@@ -126,7 +126,7 @@ public class MyInputsManager : MonoBehaviour {
 				}
 			}else if(index == upTouchIndex){
 					// Check if the touch is released
-					if (!moveUp.GetComponent<GUITexture>().HitTest(touch.position)){
+					if (!moveUp.HitTest(touch.position)){
 						//We released the button
 					
 						//So, let's reset all the variables to execute others input
@@ -154,12 +154,12 @@ public class MyInputsManager : MonoBehaviour {
 			
 			//MOVING DOWN BUTTON
 			if (!rearTouched){
-				if (moveRear.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (moveRear.HitTest(touch.position)){
 					rearTouchIndex = index;
 					rearValue = -1;
 					rearTouched = true;
 				}
-			}else if (index == rearTouchIndex && !moveRear.GetComponent<GUITexture>().HitTest(touch.position)){
+			}else if (index == rearTouchIndex && !moveRear.HitTest(touch.position)){
 				rearTouchIndex = -1;
 				rearValue = 0;
 				rearTouched = false;
@@ -183,12 +183,12 @@ public class MyInputsManager : MonoBehaviour {
 			
 			//MOVING Left BUTTON
 			if (!leftTouched){
-				if (moveLeft.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (moveLeft.HitTest(touch.position)){
 					leftTouchIndex = index;
 					leftValue = -1;
 					leftTouched = true;
 				}
-			}else if (index == leftTouchIndex && !moveLeft.GetComponent<GUITexture>().HitTest(touch.position)){
+			}else if (index == leftTouchIndex && !moveLeft.HitTest(touch.position)){
 				leftTouchIndex = -1;
 				leftValue = 0;
 				leftTouched = false;
@@ -212,12 +212,12 @@ public class MyInputsManager : MonoBehaviour {
 			
 			//MOVING Right BUTTON
 			if (!rightTouched){
-				if (moveRight.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (moveRight.HitTest(touch.position)){
 					rightTouchIndex = index;
 					rightValue = 1;
 					rightTouched = true;
 				}
-			}else if (index == rightTouchIndex && !moveRight.GetComponent<GUITexture>().HitTest(touch.position)){
+			}else if (index == rightTouchIndex && !moveRight.HitTest(touch.position)){
 				rightTouchIndex = -1;
 				rightValue = 0;
 				rightTouched = false;
@@ -246,7 +246,7 @@ public class MyInputsManager : MonoBehaviour {
 			//If the Touch already positionated in the button
 			if (!speedTouched){
 				//Checkout if the Touch did hit the Button
-				if (moveSpeed.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (moveSpeed.HitTest(touch.position)){
 					//The touch hit the button
 					
 					//Save the touch index
@@ -260,7 +260,7 @@ public class MyInputsManager : MonoBehaviour {
 				}
 			}else if(index == speedTouchIndex){
 				// Check if the touch is released
-				if (!moveSpeed.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (!moveSpeed.HitTest(touch.position)){
 					//We released the button
 					
 					//So, let's reset all the variables to execute others input
@@ -275,7 +275,7 @@ public class MyInputsManager : MonoBehaviour {
 			//If the Touch already positionated in the button
 			if (!upTouched){
 				//Checkout if the Touch did hit the Button
-				if (moveUp.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (moveUp.HitTest(touch.position)){
 					//The touch hit the button
 					
 					//Save the touch index
@@ -289,7 +289,7 @@ public class MyInputsManager : MonoBehaviour {
 				}
 			}else if(index == upTouchIndex){
 				// Check if the touch is released
-				if (!moveUp.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (!moveUp.HitTest(touch.position)){
 					//We released the button
 					
 					//So, let's reset all the variables to execute others input
@@ -302,12 +302,12 @@ public class MyInputsManager : MonoBehaviour {
 			//BUTTON 03
 			//MOVING DOWN BUTTON
 			if (!rearTouched){
-				if (moveRear.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (moveRear.HitTest(touch.position)){
 					rearTouchIndex = index;
 					rearValue = -1;
 					rearTouched = true;
 				}
-			}else if (index == rearTouchIndex && !moveRear.GetComponent<GUITexture>().HitTest(touch.position)){
+			}else if (index == rearTouchIndex && !moveRear.HitTest(touch.position)){
 				rearTouchIndex = -1;
 				rearValue = 0;
 				rearTouched = false;
@@ -316,12 +316,12 @@ public class MyInputsManager : MonoBehaviour {
 			//BUTTON 04
 			//MOVING LEFT BUTTON
 			if (!leftTouched){
-				if (moveLeft.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (moveLeft.HitTest(touch.position)){
 					leftTouchIndex = index;
 					leftValue = -1;
 					leftTouched = true;
 				}
-			}else if (index == leftTouchIndex && !moveLeft.GetComponent<GUITexture>().HitTest(touch.position)){
+			}else if (index == leftTouchIndex && !moveLeft.HitTest(touch.position)){
 				leftTouchIndex = -1;
 				leftValue = 0;
 				leftTouched = false;
@@ -330,12 +330,12 @@ public class MyInputsManager : MonoBehaviour {
 			//BUTTON 05
 			//MOVING RIGHT BUTTON
 			if (!rightTouched){
-				if (moveRight.GetComponent<GUITexture>().HitTest(touch.position)){
+				if (moveRight.HitTest(touch.position)){
 					rightTouchIndex = index;
 					rightValue = 1;
 					rightTouched = true;
 				}
-			}else if (index == rightTouchIndex && !moveRight.GetComponent<GUITexture>().HitTest(touch.position)){
+			}else if (index == rightTouchIndex && !moveRight.HitTest(touch.position)){
 				rightTouchIndex = -1;
 				rightValue = 0;
 				rightTouched = false;

@@ -19,9 +19,9 @@ public class PickupBomb : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider hit)
     {
-        if (hit.GetComponent<Collider>().gameObject.tag == "Cube")
+        if (hit.gameObject.tag == "Cube")
         {
-            hit.GetComponent<Collider>().gameObject.SendMessage("LoseLife");
+            hit.gameObject.SendMessage("LoseLife");
             Destroy(gameObject.transform.root.gameObject);
         }
     }

@@ -17,9 +17,9 @@ public class PickupLife : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider hit)
     {
-        if (hit.GetComponent<Collider>().gameObject.tag == "Cube")
+        if (hit.gameObject.tag == "Cube")
         {
-            hit.GetComponent<Collider>().gameObject.SendMessage("AddLife");
+            hit.gameObject.SendMessage("AddLife");
             Destroy(gameObject.transform.root.gameObject);
         }
     }

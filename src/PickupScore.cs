@@ -23,7 +23,7 @@ public class PickupScore : MonoBehaviour {
 	void OnTriggerEnter(Collider hit){
 		// Only objects tagged "Cube" collect it. The reward changes the in-memory total and is not
 		// written to PlayerPrefs here.
-		if(hit.GetComponent<Collider>().gameObject.tag == "Cube"){
+		if(hit.gameObject.tag == "Cube"){
 
 
 			GameState.totalCubes += cubeReward;

@@ -11,12 +11,12 @@ public class PlatformCollider : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider hit)
     {
-        if (hit.GetComponent<Collider>().gameObject.tag == "Cube" ||
-            hit.GetComponent<Collider>().gameObject.tag == "Enemy")
+        if (hit.gameObject.tag == "Cube" ||
+            hit.gameObject.tag == "Enemy")
             if (!collided)
             {
                 collided = true;
-                hit.GetComponent<Collider>().gameObject.SendMessage("LoseLife");
+                hit.gameObject.SendMessage("LoseLife");
             }
     }
 
@@ -26,12 +26,12 @@ public class PlatformCollider : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerExit(Collider hit)
     {
-        if (hit.GetComponent<Collider>().gameObject.tag == "Cube" ||
-            hit.GetComponent<Collider>().gameObject.tag == "Enemy")
+        if (hit.gameObject.tag == "Cube" ||
+            hit.gameObject.tag == "Enemy")
             if (!collided)
             {
                 collided = true;
-                hit.GetComponent<Collider>().gameObject.SendMessage("LoseLife");
+                hit.gameObject.SendMessage("LoseLife");
             }
     }
 

@@ -38,7 +38,7 @@ public class PlatformEnding : MonoBehaviour {
 
 	void OnTriggerEnter(Collider hit) { // if the player and the enemy intersect the platform
 		// Either an enemy or the player touching the trigger can spawn the next platform.
-		if(hit.GetComponent<Collider>().gameObject.tag == "Enemy" || hit.GetComponent<Collider>().gameObject.tag == "Cube") {
+		if(hit.gameObject.tag == "Enemy" || hit.gameObject.tag == "Cube") {
 			if(!collided){//status is true and player are near the platform, then it make the player and the enemy points respawn and create new platform
 				collided = true;
 				platformSpawner.SendMessage("SpawnPlatform");
@@ -47,7 +47,7 @@ public class PlatformEnding : MonoBehaviour {
 	}
 
 	void OnTriggerExit(Collider hit) { // if the player and the enemy intersect but the platform end and they crash
-		if(hit.GetComponent<Collider>().gameObject.tag == "Enemy" || hit.GetComponent<Collider>().gameObject.tag == "Cube") {
+		if(hit.gameObject.tag == "Enemy" || hit.gameObject.tag == "Cube") {
 			if(!collided){//status is true and player are near the platform, then it make the player and the enemy points respawn and create new platform
 				collided = true;
 				platformSpawner.SendMessage("SpawnPlatform");

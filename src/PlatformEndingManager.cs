@@ -15,20 +15,20 @@ public class PlatformEndingManager : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider hit)
     {
-        if (hit.GetComponent<Collider>().gameObject.tag == "Platform")
-            Destroy(hit.GetComponent<Collider>().gameObject);
+        if (hit.gameObject.tag == "Platform")
+            Destroy(hit.gameObject);
 
-        if (hit.GetComponent<Collider>().gameObject.layer == 10)
-            Destroy(hit.GetComponent<Collider>().gameObject);
+        if (hit.gameObject.layer == 10)
+            Destroy(hit.gameObject);
     }
 
     public virtual void OnTriggerExit(Collider hit)
     {
-        if (hit.GetComponent<Collider>().gameObject.tag == "Platform")
-            Destroy(hit.GetComponent<Collider>().gameObject);
+        if (hit.gameObject.tag == "Platform")
+            Destroy(hit.gameObject);
 
-        if (hit.GetComponent<Collider>().gameObject.layer == 10)
-            Destroy(hit.GetComponent<Collider>().gameObject);
+        if (hit.gameObject.layer == 10)
+            Destroy(hit.gameObject);
     }
 
     public virtual void Main()

@@ -23,7 +23,7 @@ public class PlatformSpawnerMainMenu : MonoBehaviour
     {
         platformCount = 0;
         // Integer Random.Range excludes the max, so the starting color can be any valid index.
-        platformColorIndex = (int)Random.Range(0, platformColors.Length);
+        platformColorIndex = Random.Range(0, platformColors.Length);
         platformPos = Vector3.zero;
         InitializePlatforms();
     }

@@ -15,7 +15,7 @@ public class PlatformTrigger : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider hit)
     {
-        Debug.Log("Collider object" + hit.GetComponent<Collider>().gameObject.name);
+        Debug.Log("Collider object" + hit.gameObject.name);
     }
 
     public virtual void Main()

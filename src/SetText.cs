@@ -27,7 +27,7 @@ public class SetText : MonoBehaviour
 
         if (haveBounds && !textWithBounds)
         {
-            textWithBounds = gameObject.transform.gameObject;
+            textWithBounds = gameObject;
         }
     }
 

@@ -28,7 +28,7 @@ public class SetTextText : MonoBehaviour
 
         if (haveBounds && !textWithBounds)
         {
-            textWithBounds = gameObject.transform.gameObject;
+            textWithBounds = gameObject;
         }
     }
 

@@ -11,6 +11,6 @@ public class TextShadow : MonoBehaviour
     void Update ()
     {
         // Copied every frame, so text changed later on textObj also appears here.
-        GetComponent<TextMesh>().text = textObj.GetComponent<TextMesh>().text;
+        GetComponent<TextMesh>().text = textObj.text;
     }
 }

@@ -17,7 +17,7 @@ public class UpdateState : MonoBehaviour {
 	public void UpdateModelsState () {
 
 		//We gonna inactivate the model that is showing now only to re-activate it and keep the changes up-to-date.
-		playerModelsObj = selectModelScript.optionsOBJ [selectModelScript.optionIndex].gameObject;
+		playerModelsObj = selectModelScript.optionsOBJ [selectModelScript.optionIndex];
 			// Switching off and on again fires OnDisable and OnEnable on the shown option, so its
 			// scripts reload their state.
 			playerModelsObj.SetActive(false);
