@@ -225,8 +225,7 @@ public class CubeMovementsCenter : MonoBehaviour
 	/// Returns the offset from the origin, or zero when the points coincide.
 	/// </summary>
 	Vector2 GetControls (Vector2 pos, Vector2 ori){
-		Vector2 tmpVec;
-		tmpVec = new Vector2();
+		Vector2 tmpVec = new Vector2();
 		if (Vector2.Distance(pos, ori) > 0){
 			tmpVec = new Vector2(pos.x - ori.x, pos.y - ori.y);
 		}

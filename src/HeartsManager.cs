@@ -104,8 +104,7 @@ public class HeartsManager : MonoBehaviour {
 
 			if(currentHearts < heartsCapacity){
 				heartsLoading.SetActive(true);
-				System.TimeSpan tempDifference = currentHeartsLoadingDuration;
-				tempDifference = tempDifference.Subtract(difference);
+				System.TimeSpan tempDifference = currentHeartsLoadingDuration.Subtract(difference);
 				// A 5:00 interval with 1:20 left over sends 220 seconds. Only the minutes and
 				// seconds fields are summed.
 				float remainingSeconds = (tempDifference.Minutes*60) + tempDifference.Seconds;

@@ -21,9 +21,8 @@ public class IntroWarning : MonoBehaviour
 
     public virtual void Start()
     {
-        float alpha = 0;
         Color color = GetComponent<Renderer>().material.color;
-        color.a = alpha;
+        color.a = 0;
         GetComponent<Renderer>().material.color = color;
     }
 
@@ -40,9 +39,8 @@ public class IntroWarning : MonoBehaviour
         {
             if (showOn)
             {
-                float alpha = GetComponent<Renderer>().material.color.a + Time.deltaTime/2.5f;
                 Color color = GetComponent<Renderer>().material.color;
-                color.a = alpha;
+                color.a += Time.deltaTime/2.5f;
                 GetComponent<Renderer>().material.color = color;
 
                 if (!(GetComponent<Renderer>().material.color.a <= 0.99f))
@@ -50,9 +48,8 @@ public class IntroWarning : MonoBehaviour
             }
             else if (showOff && touched)
             {
-                float alpha = GetComponent<Renderer>().material.color.a - Time.deltaTime/2.5f;
                 Color color = GetComponent<Renderer>().material.color;
-                color.a = alpha;
+                color.a -= Time.deltaTime/2.5f;
                 GetComponent<Renderer>().material.color = color;
 
                 // When faded out, the same renderer shows the loading image at full opacity before
@@ -60,9 +57,8 @@ public class IntroWarning : MonoBehaviour
                 if (!(GetComponent<Renderer>().material.color.a >= 0.01f))
                 {
                     GetComponent<Renderer>().material.mainTexture = loadingTexture[language];
-                    alpha = 1f;
                     color = GetComponent<Renderer>().material.color;
-                    color.a = alpha;
+                    color.a = 1f;
                     GetComponent<Renderer>().material.color = color;
                     Application.LoadLevel("MainMenu");
                 }
@@ -86,9 +82,8 @@ public class IntroWarning : MonoBehaviour
     {
         language = PlayerPrefs.GetInt("Language", 0);
         GetComponent<Renderer>().material.mainTexture = loadingTexture[language];
-        float alpha = 1f;
         Color color = GetComponent<Renderer>().material.color;
-        color.a = alpha;
+        color.a = 1f;
         GetComponent<Renderer>().material.color = color;
         Application.LoadLevel("MainMenu");
     }

@@ -27,8 +27,6 @@ public class PickupScore : MonoBehaviour {
 
 
 			GameState.totalCubes += cubeReward;
-			Vector3 tempVector = transform.position;
-			tempVector.y = 5;
 
 			Destroy(gameObjectToDestroy);
 		}

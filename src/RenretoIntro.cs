@@ -20,9 +20,8 @@ public class RenretoIntro : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        float alpha = 0;
         Color color = GetComponent<Renderer>().material.color;
-        color.a = alpha;
+        color.a = 0;
         GetComponent<Renderer>().material.color = color;
         StartCoroutine_Auto(ShowOn());
     }
@@ -32,9 +31,8 @@ public class RenretoIntro : MonoBehaviour
         if (showOn)
         {
             // Fades at 0.4 alpha per second, about 2.5 s from 0 to 1.
-            float alpha = GetComponent<Renderer>().material.color.a + Time.deltaTime/2.5f;
             Color color = GetComponent<Renderer>().material.color;
-            color.a = alpha;
+            color.a += Time.deltaTime/2.5f;
             GetComponent<Renderer>().material.color = color;
 
             // Above 0.99 this starts ShowOff again every frame until ShowOff takes effect 0.5 s
@@ -44,9 +42,8 @@ public class RenretoIntro : MonoBehaviour
         }
         else if (showOff)
         {
-            float alpha = GetComponent<Renderer>().material.color.a - Time.deltaTime/2.5f;
             Color color = GetComponent<Renderer>().material.color;
-            color.a = alpha;
+            color.a -= Time.deltaTime/2.5f;
             GetComponent<Renderer>().material.color = color;
 
             // Once faded out: on first launch (FirstTime 0) it shows the language choice,
