@@ -40,16 +40,14 @@ public class BlackoutLight : MonoBehaviour
     public virtual void Update()
     {
         if (blackout)
-            if (!(Time.time >= blackoutTimeLimit))
+            if (Time.time < blackoutTimeLimit)
             {
                 if (blackoutFlashCount < blackoutFlashLimit)
-                    if (!(gameObject.GetComponent<Light>().intensity <= 0.1f) && lowingLight)
-                        gameObject.GetComponent<Light>().intensity = gameObject.GetComponent<Light>().intensity -
-                                                                     Time.deltaTime*lightIntensitySpeed;
-                    else if (!(gameObject.GetComponent<Light>().intensity >= 0.9f))
+                    if (gameObject.GetComponent<Light>().intensity > 0.1f && lowingLight)
+                        gameObject.GetComponent<Light>().intensity -= Time.deltaTime*lightIntensitySpeed;
+                    else if (gameObject.GetComponent<Light>().intensity < 0.9f)
                     {
-                        gameObject.GetComponent<Light>().intensity = gameObject.GetComponent<Light>().intensity +
-                                                                     Time.deltaTime*lightIntensitySpeed;
+                        gameObject.GetComponent<Light>().intensity += Time.deltaTime*lightIntensitySpeed;
                         lowingLight = false;
                     }
                     else
@@ -57,15 +55,13 @@ public class BlackoutLight : MonoBehaviour
                         lowingLight = true;
                         blackoutFlashCount++;
                     }
-                else if (!(gameObject.GetComponent<Light>().intensity <= 0))
-                    gameObject.GetComponent<Light>().intensity = gameObject.GetComponent<Light>().intensity -
-                                                                 (Time.deltaTime*lightIntensitySpeed/5);
+                else if (gameObject.GetComponent<Light>().intensity > 0)
+                    gameObject.GetComponent<Light>().intensity -= Time.deltaTime*lightIntensitySpeed/5;
             }
             else
                 blackout = false;
-        else if (!(gameObject.GetComponent<Light>().intensity >= 1))
-            gameObject.GetComponent<Light>().intensity = gameObject.GetComponent<Light>().intensity +
-                                                         (Time.deltaTime*lightIntensitySpeed/5);
+        else if (gameObject.GetComponent<Light>().intensity < 1)
+            gameObject.GetComponent<Light>().intensity += Time.deltaTime*lightIntensitySpeed/5;
     }
 
     /// <summary>

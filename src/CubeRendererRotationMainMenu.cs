@@ -22,13 +22,13 @@ public class CubeRendererRotationMainMenu : MonoBehaviour
     {
         // Tilts 40 degrees toward the horizontal direction of motion, and levels to 0 when the
         // object is still; the vertical axis follows below.
-        if (!(lastPos.x - transform.position.x <= 0))
+        if (lastPos.x - transform.position.x > 0)
         {
             Vector3 angles = transform.localEulerAngles;
             angles.y = -40;
             transform.localEulerAngles = angles;
         }
-        else if (!(lastPos.x - transform.position.x >= 0))
+        else if (lastPos.x - transform.position.x < 0)
         {
             Vector3 angles = transform.localEulerAngles;
             angles.y = 40;
@@ -41,13 +41,13 @@ public class CubeRendererRotationMainMenu : MonoBehaviour
             transform.localEulerAngles = angles;
         }
 
-        if (!(lastPos.y - transform.position.y <= 0))
+        if (lastPos.y - transform.position.y > 0)
         {
             Vector3 angles = transform.localEulerAngles;
             angles.x = 40;
             transform.localEulerAngles = angles;
         }
-        else if (!(lastPos.y - transform.position.y >= 0))
+        else if (lastPos.y - transform.position.y < 0)
         {
             Vector3 angles = transform.localEulerAngles;
             angles.x = -40;

@@ -43,7 +43,7 @@ public class IntroWarning : MonoBehaviour
                 color.a += Time.deltaTime/2.5f;
                 GetComponent<Renderer>().material.color = color;
 
-                if (!(GetComponent<Renderer>().material.color.a <= 0.99f))
+                if (GetComponent<Renderer>().material.color.a > 0.99f)
                     StartCoroutine_Auto(ShowOff());
             }
             else if (showOff && touched)
@@ -54,7 +54,7 @@ public class IntroWarning : MonoBehaviour
 
                 // When faded out, the same renderer shows the loading image at full opacity before
                 // the scene load.
-                if (!(GetComponent<Renderer>().material.color.a >= 0.01f))
+                if (GetComponent<Renderer>().material.color.a < 0.01f)
                 {
                     GetComponent<Renderer>().material.mainTexture = loadingTexture[language];
                     color = GetComponent<Renderer>().material.color;

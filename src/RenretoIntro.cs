@@ -37,7 +37,7 @@ public class RenretoIntro : MonoBehaviour
 
             // Above 0.99 this starts ShowOff again every frame until ShowOff takes effect 0.5 s
             // later.
-            if (!(GetComponent<Renderer>().material.color.a <= 0.99f))
+            if (GetComponent<Renderer>().material.color.a > 0.99f)
                 StartCoroutine_Auto(ShowOff());
         }
         else if (showOff)
@@ -49,7 +49,7 @@ public class RenretoIntro : MonoBehaviour
             // Once faded out: on first launch (FirstTime 0) it shows the language choice,
             // otherwise it goes to the menu. This branch keeps running every frame while alpha
             // stays below 0.01.
-            if (!(GetComponent<Renderer>().material.color.a >= 0.01f))
+            if (GetComponent<Renderer>().material.color.a < 0.01f)
                 if (PlayerPrefs.GetInt("FirstTime", 0) == 0)
                     introManagerObj.SendMessage("ShowLanguageButtons");
                 else
