@@ -77,8 +77,4 @@ public class BlackoutLight : MonoBehaviour
             blackout = true;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -13,8 +13,4 @@ public class BoundsTest : MonoBehaviour
     public virtual void Update()
     {
     }
-
-    public virtual void Main()
-    {
-    }
 }

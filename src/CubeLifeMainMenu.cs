@@ -37,8 +37,4 @@ public class CubeLifeMainMenu : MonoBehaviour
         cubeRender.SendMessage("DamageColor");
         Instantiate(cubeExplosion, transform.position, Quaternion.identity);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -50,8 +50,4 @@ public class CubeMovement : MonoBehaviour
         currentFallDownSpeed += Time.deltaTime*1;
         currentMoveSpeed += Time.deltaTime*1;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -60,8 +60,4 @@ public class CubeRendererRotationMainMenu : MonoBehaviour
             transform.localEulerAngles = angles;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -7,7 +7,4 @@ using UnityEngine;
 [Serializable]
 public class CustomAds : MonoBehaviour
 {
-    public virtual void Main()
-    {
-    }
 }

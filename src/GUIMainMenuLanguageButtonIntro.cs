@@ -92,8 +92,4 @@ public class GUIMainMenuLanguageButtonIntro : MonoBehaviour
         else
             GetComponent<GUITexture>().texture = languageGUI[0];
     }
-
-    public virtual void Main()
-    {
-    }
 }

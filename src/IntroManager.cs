@@ -43,8 +43,4 @@ public class IntroManager : MonoBehaviour
         loadingObj.SetActive(true);
         Application.LoadLevel("MainMenu");
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -101,8 +101,4 @@ public class IntroWarning : MonoBehaviour
         showOff = true;
         showOn = false;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -22,8 +22,4 @@ public class JSUseExample : MonoBehaviour
     {
         Debug.Log("Player Disconected Event received");
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -62,8 +62,4 @@ public class LevelIntro : MonoBehaviour
         yield return new WaitForSeconds(goText.GetComponent<Animation>().clip.length);
         goText.SetActive(false);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -21,8 +21,4 @@ public class MenuAdsManager : MonoBehaviour
     {
         return hidden;
     }
-
-    public virtual void Main()
-    {
-    }
 }

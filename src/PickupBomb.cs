@@ -25,8 +25,4 @@ public class PickupBomb : MonoBehaviour
             Destroy(gameObject.transform.root.gameObject);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

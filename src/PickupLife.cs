@@ -23,8 +23,4 @@ public class PickupLife : MonoBehaviour
             Destroy(gameObject.transform.root.gameObject);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

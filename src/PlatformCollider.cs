@@ -34,8 +34,4 @@ public class PlatformCollider : MonoBehaviour
                 hit.gameObject.SendMessage("LoseLife");
             }
     }
-
-    public virtual void Main()
-    {
-    }
 }

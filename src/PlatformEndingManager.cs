@@ -30,8 +30,4 @@ public class PlatformEndingManager : MonoBehaviour
         if (hit.gameObject.layer == 10)
             Destroy(hit.gameObject);
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -17,8 +17,4 @@ public class PlatformTrigger : MonoBehaviour
     {
         Debug.Log("Collider object" + hit.gameObject.name);
     }
-
-    public virtual void Main()
-    {
-    }
 }

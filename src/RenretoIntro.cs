@@ -75,8 +75,4 @@ public class RenretoIntro : MonoBehaviour
     {
         introManagerObj.SendMessage("LoadMainMenu");
     }
-
-    public virtual void Main()
-    {
-    }
 }

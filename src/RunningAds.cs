@@ -66,8 +66,4 @@ public class RunningAds : MonoBehaviour
     {
         AdMobBanner.SetActive(true);
     }
-
-    public virtual void Main()
-    {
-    }
 }
