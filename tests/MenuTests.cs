@@ -10,7 +10,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 13-17: languages, menu navigation and windows, internet check, ads, purchases.
+// Languages, menu navigation and windows, internet check, ads, purchases.
 public class MenuTests : GameTest, IDisposable
 {
     // The game's HTTP requests all go to this proxy on 127.0.0.1: hosts in `up` answer 200, others 503.
@@ -62,7 +62,7 @@ public class MenuTests : GameTest, IDisposable
 
     static string PlayLabel { get { return Find<TextMesh>("PlayLabel").text; } }
 
-    [Fact] // Job 13: a language toggle saves the choice and every label re-reads it, long text wrapped to its box.
+    [Fact] // A language toggle saves the choice and every label re-reads it, long text wrapped to its box.
     public void Languages_ChoiceSavedAndLabelsReRead()
     {
         Menu();
@@ -91,7 +91,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal("Vamos", uiLabel.GetComponent<Text>().text);
     }
 
-    [Fact] // Job 13: the saved language is shown at start; the picker wraps from the first language to the last and relabels.
+    [Fact] // The saved language is shown at start; the picker wraps from the first language to the last and relabels.
     public void Languages_SavedLanguageAtStartAndPickerWraps()
     {
         PlayerPrefs.SetInt("Language", 1);
@@ -107,7 +107,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal("Vikalp badalne ke liye teer dabaen", string.Join(" ", Find<TextMesh>("Tip").text.Split('\n').Select(l => l.Trim())));
     }
 
-    [Fact] // Job 14: tapping a 3D button moves the camera to its post; the back button and the back key return it.
+    [Fact] // Tapping a 3D button moves the camera to its post; the back button and the back key return it.
     public void MenuNavigation_TapMovesCameraAndBackReturns()
     {
         Menu();
@@ -121,7 +121,7 @@ public class MenuTests : GameTest, IDisposable
         AtPost("PostMain");
     }
 
-    [Fact] // Job 14: while a warning shows (the first launch's update notice) taps do nothing; once it is closed they work.
+    [Fact] // While a warning shows (the first launch's update notice) taps do nothing; once it is closed they work.
     public void TapsBlockedWhileWarningShows()
     {
         Host.LoadScene("MainMenu");
@@ -133,7 +133,7 @@ public class MenuTests : GameTest, IDisposable
         AtPost("PostGarage");
     }
 
-    [Fact] // Job 14: the back key at the first post keeps the camera there, and going forward and back still works.
+    [Fact] // The back key at the first post keeps the camera there, and going forward and back still works.
     public void BackKeyAtFirstPostStaysThere()
     {
         Menu();
@@ -145,7 +145,7 @@ public class MenuTests : GameTest, IDisposable
         AtPost("PostMain");
     }
 
-    [Fact] // Job 14: a finger that moves 30 px or more between down and up is a swipe, not a tap.
+    [Fact] // A finger that moves 30 px or more between down and up is a swipe, not a tap.
     public void SwipeIsNotATap()
     {
         Menu();
@@ -156,7 +156,7 @@ public class MenuTests : GameTest, IDisposable
         AtPost("PostMain");
     }
 
-    [Fact] // Job 14: the About window grows in over a background that fades in and catches taps meant for the menu behind.
+    [Fact] // The About window grows in over a background that fades in and catches taps meant for the menu behind.
     public void WindowGrowsOverBackgroundThatBlocksTaps()
     {
         Menu();
@@ -167,7 +167,7 @@ public class MenuTests : GameTest, IDisposable
         AtPost("PostMain");
     }
 
-    [Fact] // Job 14: the song button slides the track name in, and it slides out again after 4 s.
+    [Fact] // The song button slides the track name in, and it slides out again after 4 s.
     public void SongNameSlidesInAndOut()
     {
         Menu();
@@ -178,7 +178,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.InRange(Find("MusicBox").transform.localPosition.y, -8.05f, -7.9f);
     }
 
-    [Fact] // Job 14: quit and the support mail button reach the platform (the stand-in logs the calls).
+    [Fact] // Quit and the support mail button reach the platform (the stand-in logs the calls).
     public void QuitAndSupportMail()
     {
         Menu();
@@ -188,7 +188,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.True(Logged("Application.OpenURL mailto:support@example.com?subject=Support&body="));
     }
 
-    [Fact] // Job 15: while the sites are down the offline look and warning show; once they answer, the online look, and the warning closes.
+    [Fact] // While the sites are down the offline look and warning show; once they answer, the online look, and the warning closes.
     public void InternetCheck_LookAndWarningFollowTheSites()
     {
         Menu();
@@ -206,7 +206,7 @@ public class MenuTests : GameTest, IDisposable
         AtPost("PostFreeCubes");
     }
 
-    [Fact] // Job 15: the banner shows when the site answers at menu start, the custom ad when it does not.
+    [Fact] // The banner shows when the site answers at menu start, the custom ad when it does not.
     public void InternetCheck_BannerOnlineCustomAdOffline()
     {
         up = new[] { "www.google.it" };
@@ -221,7 +221,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Null(Find("AdMobBanner"));
     }
 
-    [Fact] // Job 15: offline, an internet button opens its warning window instead of leading on; the close button shrinks it.
+    [Fact] // Offline, an internet button opens its warning window instead of leading on; the close button shrinks it.
     public void InternetButtonOffline_OpensWindowThatCloses()
     {
         Menu();
@@ -233,7 +233,7 @@ public class MenuTests : GameTest, IDisposable
         AtPost("PostMain");
     }
 
-    [Fact] // Job 15: the second site answering is enough for an internet button to lead on.
+    [Fact] // The second site answering is enough for an internet button to lead on.
     public void InternetCheck_SecondSiteAloneIsEnough()
     {
         up = new[] { "www.studio-site.example" };
@@ -244,7 +244,7 @@ public class MenuTests : GameTest, IDisposable
         AtPost("PostFreeCubes");
     }
 
-    [Fact] // Job 15: with playing offline saved, the offline warning removes itself instead of opening.
+    [Fact] // With playing offline saved, the offline warning removes itself instead of opening.
     public void OfflineWarningGoneWhenPlayOfflineSaved()
     {
         PlayerPrefs.SetInt("PlayOffline", 1);
@@ -253,7 +253,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Null(Find("OfflineWarning"));
     }
 
-    [Fact] // Job 15: the checker survives scene loads as one copy and keeps its last answer during the tunnel game.
+    [Fact] // The checker survives scene loads as one copy and keeps its last answer during the tunnel game.
     public void InternetManagerKeptOnceAndIdleInSurvival()
     {
         up = new[] { "www.example.com" };
@@ -269,7 +269,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Single(GameObject.FindGameObjectsWithTag("InternetManager"));
     }
 
-    [Fact] // Job 16: at menu start the ad networks are set up, the AdColony video plays and one random ad object shows its ad.
+    [Fact] // At menu start the ad networks are set up, the AdColony video plays and one random ad object shows its ad.
     public void Ads_SetUpAndOneAdShown()
     {
         Menu();
@@ -280,7 +280,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Null(Find("AdColonyFallback"));
     }
 
-    [Fact] // Job 16: with "RemoveAds" owned no ad object appears.
+    [Fact] // With "RemoveAds" owned no ad object appears.
     public void Ads_NoneWhenRemoveAdsOwned()
     {
         PlayerPrefs.SetInt("RemoveAds", 1);
@@ -290,7 +290,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.False(Logged("UnityAds: showing") || Logged("Chartboost"));
     }
 
-    [Fact] // Job 16: without an AdColony video the Unity Ads object is shown instead.
+    [Fact] // Without an AdColony video the Unity Ads object is shown instead.
     public void Ads_FallBackToUnityAdsWithoutAdColonyVideo()
     {
         Host.Build(() =>
@@ -305,7 +305,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.False(Logged("AdColony: showing"));
     }
 
-    [Fact] // Job 16: a Unity Ads video that is not ready is retried each second while online, and dropped when offline.
+    [Fact] // A Unity Ads video that is not ready is retried each second while online, and dropped when offline.
     public void Ads_VideoNotReadyRetriedOnlyOnline()
     {
         UnityAdsHelper.videoReady = false;
@@ -320,7 +320,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Single(Log, line => line.Contains("UnityAds: showing"));
     }
 
-    [Fact] // Job 17: owned items are restored two seconds after start; an owned item's button shows owned.
+    [Fact] // Owned items are restored two seconds after start; an owned item's button shows owned.
     public void Purchases_RestoredAndOwnedShown()
     {
         PlayerPrefs.SetInt("RemoveAds", 1);
@@ -333,7 +333,7 @@ public class MenuTests : GameTest, IDisposable
         Assert.Equal(1, PlayerPrefs.GetInt("CheckedPurchasedItems"));
     }
 
-    [Fact] // Job 17: the restore runs once per install, not at every menu start; an item not owned shows its buy look.
+    [Fact] // The restore runs once per install, not at every menu start; an item not owned shows its buy look.
     public void Purchases_RestoreOncePerInstall()
     {
         Menu();

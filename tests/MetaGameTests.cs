@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 9-12: hearts, cubes wallet, garage and settings, driven in the example's MainMenu scene.
+// Hearts, cubes wallet, garage and settings, driven in the example's MainMenu scene.
 public class MetaGameTests : GameTest
 {
     const string Clock = "SystemDateHeartsString";
@@ -21,7 +21,7 @@ public class MetaGameTests : GameTest
     static void Online(bool first, bool second) { InternetManager.isInternetAvailable1 = first; InternetManager.isInternetAvailable2 = second; }
     static bool LoadingShown() { return Find<HeartsManager>("HeartsManager").heartsLoading.activeSelf; }
 
-    [Fact] // Job 9: playing costs a heart and loads the game; back in the menu the 5:00 countdown runs.
+    [Fact] // Playing costs a heart and loads the game; back in the menu the 5:00 countdown runs.
     public void Hearts_PlayCostsOneHeart_AndCountdownShows()
     {
         Menu();
@@ -129,7 +129,7 @@ public class MetaGameTests : GameTest
         Assert.Equal("SurvivalEasy", Application.loadedLevelName);
     }
 
-    [Fact] // Job 10: 300 cubes at first launch; a watched video adds its reward, saved, shown and flashed as "+100".
+    [Fact] // 300 cubes at first launch; a watched video adds its reward, saved, shown and flashed as "+100".
     public void CubesWallet_StartsAt300_VideoRewardShown()
     {
         Menu();
@@ -189,7 +189,7 @@ public class MetaGameTests : GameTest
         Assert.Equal(400, Cubes());
     }
 
-    [Fact] // Job 11: next model, buy it (cubes taken, unlocked, labels follow), select it, shown in the menu.
+    [Fact] // Next model, buy it (cubes taken, unlocked, labels follow), select it, shown in the menu.
     public void Garage_BuyAndSelectModel()
     {
         Menu();
@@ -233,7 +233,7 @@ public class MetaGameTests : GameTest
         Assert.Null(Find("ModelOption2"));
     }
 
-    [Fact] // Job 12: the sound toggle mutes and unmutes all audio and is saved; invert X is saved.
+    [Fact] // The sound toggle mutes and unmutes all audio and is saved; invert X is saved.
     public void Settings_SoundMutes_InvertXSaved()
     {
         Menu();

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Kit;
 
-// Jobs 5-8: cube pickups, the race, game over and win, pause/restart/replay/menu.
+// Cube pickups, the race, game over and win, pause/restart/replay/menu.
 public class RaceTests : GameTest
 {
     // The race scene with the instructions already seen, run until the countdown has started it.

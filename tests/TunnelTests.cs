@@ -32,7 +32,7 @@ public class TunnelTests : GameTest
 
     static Touch T(float x, float y, TouchPhase phase, int finger = 0) { return Host.Touch(new Vector2(x, y), phase, finger); }
 
-    [Fact] // Job 1: forward flight, speed-up, one point a metre, boost, steering to the edge, HUD.
+    [Fact] // Forward flight, speed-up, one point a metre, boost, steering to the edge, HUD.
     public void FlyTheCube()
     {
         var cube = Survival(out _);
@@ -82,7 +82,7 @@ public class TunnelTests : GameTest
         Assert.InRange(cube.transform.position.x, -12f, -5f);
     }
 
-    [Fact] // Job 2: the on-screen buttons follow the fingers: press, slide to another button, lift.
+    [Fact] // The on-screen buttons follow the fingers: press, slide to another button, lift.
     public void TouchControls()
     {
         Survival(out _);
@@ -167,7 +167,7 @@ public class TunnelTests : GameTest
         Assert.True(go.transform.rotation.x > 0);
     }
 
-    [Fact] // Job 3: four platforms from z 50, one more per platform end passed (cube or enemy), colours in order, quarter turns, passed ones removed.
+    [Fact] // Four platforms from z 50, one more per platform end passed (cube or enemy), colours in order, quarter turns, passed ones removed.
     public void TunnelBuilding()
     {
         var cube = Survival(out var spawner, tunnel: true);
@@ -242,7 +242,7 @@ public class TunnelTests : GameTest
         Assert.All(GameObject.FindGameObjectsWithTag("B"), b => Assert.Equal(0, (b.transform.position.z - 50) % 20, 3));
     }
 
-    [Fact] // Job 4: a bomb costs a life with all its effects, a life pickup gives it back, the last life ends the game.
+    [Fact] // A bomb costs a life with all its effects, a life pickup gives it back, the last life ends the game.
     public void LivesAndHits()
     {
         var cube = Survival(out var spawner);
