@@ -34,7 +34,7 @@ public class CheckRemoveAds : MonoBehaviour
 	private void ShowAds ()
 	{
 		// Needs at least one entry.
-		int aux = Random.Range (0, adsObj.Length);
-		adsObj [aux].SetActive (true);
+		int adIndex = Random.Range (0, adsObj.Length);
+		adsObj [adIndex].SetActive (true);
 	}
 }
